@@ -93,7 +93,7 @@ namespace Murderous_Market
                 {
                     if (winners[i])
                     {
-                        if (typeOfGame == GameMode.BlackPlagueDay && customizeSliders[0].chosenOption != customizeSliders[0].options.Count - 1)
+                        if (mode == GameMode.BlackPlagueDay && customizeSliders[0].chosenOption != customizeSliders[0].options.Count - 1)
                         {
                             message = " dealt with the plague the best.";
                         }
@@ -119,7 +119,7 @@ namespace Murderous_Market
                         {
                             if (i != j && winners[j])
                             {
-                                if (typeOfGame == GameMode.BlackPlagueDay && customizeSliders[0].chosenOption != customizeSliders[0].options.Count - 1)
+                                if (mode == GameMode.BlackPlagueDay && customizeSliders[0].chosenOption != customizeSliders[0].options.Count - 1)
                                 {
                                     message = " dealt with the plague the best.";
                                 }

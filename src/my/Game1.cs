@@ -5,11 +5,6 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using Murderous_Market.Classes;
-using Murderous_Market.Classes.Enemy;
-using Murderous_Market.Classes.Entity;
-using Murderous_Market.Classes.Level_Elements;
-using Murderous_Market.Classes.Level_Handling;
 
 namespace Murderous_Market
 {

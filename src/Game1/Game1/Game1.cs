@@ -19,40 +19,14 @@ namespace Murderous_Market
         #region music, SoundEffects, and Map Textures
 
         //Game Mode 
-        enum GameMode
-        {
-            murderAtMarket,
-            FestivalOfSlaughter,
-            BlackPlagueDay,
-            NightsOfDarkness
-        }
 
         #endregion
 
         #region button stuff
 
         //Game managment
-        enum GameState
-        {
-            studioScreen,
-            title,
-            credits,
-            customize,
-            mainGame,
-            score,
-            finalScore
-        }
 
         //title screen buttons
-        enum TitleButtonState
-        {
-            firstButtons,
-            singlePlayerGame,
-            multiPlayerGame,
-            customizeSet,
-            affectsSet,
-            howToPlay
-        };
 
         #endregion
 
