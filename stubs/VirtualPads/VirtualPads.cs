@@ -41,6 +41,7 @@ namespace Murderous_Market
             padCount = pads;
             DrawOrder = int.MaxValue;
             game.IsFixedTimeStep = false;
+            game.Exiting += (sender, args) => unplugAll(); //the next game's pads take PlayerIndex One again
             foreach (string line in lines)
             {
                 if (line.Trim().Length > 0 && !line.TrimStart().StartsWith("#"))
@@ -116,6 +117,14 @@ namespace Murderous_Market
                     break;
                 default:
                     throw new ArgumentException("unknown event " + e[1]);
+            }
+        }
+
+        private void unplugAll()
+        {
+            for (int p = padCount - 1; joystick != null && p >= 0; p--)
+            {
+                SDL_JoystickDetachVirtual(deviceIndex[p]);
             }
         }
 

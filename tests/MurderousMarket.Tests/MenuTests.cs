@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.GamerServices;
 using Murderous_Market;
 using Xunit;
 
@@ -33,5 +34,132 @@ public class MenuTests
         Assert.Equal("credits", creditsAt50);
         Assert.Equal("title", Play.text(game, "state"));
         Assert.Equal("firstButtons", Play.text(game, "visableButtons"));
+    }
+
+    [Fact]
+    public void J3_howToPlayPagesPickedWithTheSliderThenBack()
+    {
+        int page = -1;
+        string screen = null;
+        // Options, How to Play (the slider is chosen), right twice, down onto Back, A
+        Game1 game = Play.run(1, Play.steps(30, "down", "A", "A", "right", "right", "down", "A") + "200 end", (g, f) =>
+        {
+            if (f == 130)
+            {
+                page = Play.get<Slider[]>(g, "howToPlaySlider")[0].chosenOption;
+                screen = Play.text(g, "visableButtons");
+            }
+        });
+        Assert.Equal("howToPlay", screen);
+        Assert.Equal(2, page);
+        Assert.Equal("gameOptions", Play.text(game, "visableButtons"));
+    }
+
+    [Fact]
+    public void J4_displaySizeGrowsAndRestoresBloodTurnsOffAndTheMenusMove()
+    {
+        int grown = 0, restored = -1, screenXGrown = 0, screenXRestored = 0;
+        // Options, Options, right bumper 5 frames, A restores, right bumper again, Blood, Back
+        string script = Play.steps(30, "down", "A", "down", "A") + "120 press 1 RightShoulder 5\n"
+            + Play.steps(140, "A") + "160 press 1 RightShoulder 4\n" + Play.steps(180, "down", "A", "down", "A") + "280 end";
+        Game1 game = Play.run(1, script, (g, f) =>
+        {
+            if (f == 135)
+            {
+                grown = Play.get<int>(g, "adjustOverscan");
+                screenXGrown = Play.get<Rectangle>(g, "screenSize").X;
+            }
+            if (f == 155)
+            {
+                restored = Play.get<int>(g, "adjustOverscan");
+                screenXRestored = Play.get<Rectangle>(g, "screenSize").X;
+            }
+        });
+        Assert.Equal(5, grown);
+        Assert.Equal(0, restored);
+        Assert.Equal(screenXRestored - 5, screenXGrown);
+        Assert.Equal(4, Play.get<int>(game, "adjustOverscan"));
+        Assert.False(Play.get<bool>(game, "bloodOn"));
+        Assert.Equal("gameOptions", Play.text(game, "visableButtons"));
+        Assert.Equal(screenXRestored - 4 + 30, Play.get<Button[]>(game, "frontButtons")[0].location.X);
+    }
+
+    [Fact]
+    public void J5_xJoinsAndLeavesAndContinueTakesTheJoinedPads()
+    {
+        bool enoughBeforeJoin = true;
+        string screenBeforeJoin = null;
+        // pad 1 opens Play Game and presses Continue alone (refused), pad 2 joins, pad 1 joins and leaves, pad 2 continues
+        Game1 game = Play.run(2, Play.steps(30, "A", "A", "2:X", "1:X", "1:X", "2:A") + "180 end", (g, f) =>
+        {
+            if (f == 65)
+            {
+                enoughBeforeJoin = Play.get<Button[]>(g, "playerCountButtons")[0].enoughPlayers;
+                screenBeforeJoin = Play.text(g, "visableButtons");
+            }
+        });
+        Assert.False(enoughBeforeJoin);
+        Assert.Equal("playerCount", screenBeforeJoin);
+        Assert.Equal("gameSetupSpeed", Play.text(game, "visableButtons"));
+        Assert.Equal(1, Play.get<int>(game, "playerCount"));
+        Assert.Equal(PlayerIndex.Two, Play.get<PlayerIndex[]>(game, "controllersUsed")[0]);
+    }
+
+    [Fact]
+    public void J6_quickplayIsBuyGameInTrialAndStartsARandomModeWhenPaid()
+    {
+        string script = Play.steps(Play.toModes(1).GetRange(0, 3), "down", "A") + "140 end";
+        Game1 trial = Play.run(1, script);
+        Assert.Equal("Buy Game", Play.get<Button[]>(trial, "gameButtons")[1].word);
+        Assert.Equal("title", Play.text(trial, "state"));
+        Assert.Equal("gameSetupSpeed", Play.text(trial, "visableButtons"));
+
+        Guide.IsTrialMode = false;
+        try
+        {
+            Game1 paid = Play.run(1, script);
+            Assert.Equal("Quickplay", Play.get<Button[]>(paid, "gameButtons")[1].word);
+            Assert.Equal("mainGame", Play.text(paid, "state"));
+            Assert.True(Play.get<bool>(paid, "quickPlay"));
+            Slider[] sliders = Play.get<Slider[]>(paid, "customizeSliders");
+            Assert.Equal(sliders[2].options.Count - 1, sliders[2].chosenOption); //random map
+            Assert.Equal(1, sliders[5].chosenOption); //one player: powers off
+            Assert.Equal(Play.get<Button[]>(paid, "modeButtons")[Play.get<int>(paid, "typeOfGame")].word, Play.get<string>(paid, "modeTitle"));
+        }
+        finally
+        {
+            Guide.IsTrialMode = true;
+        }
+    }
+
+    [Fact]
+    public void J7_modeAndCustomizeSlidersLockedInTrialAndUsedByTheRoundWhenPaid()
+    {
+        // Festival of Slaughter, Customize, down twice to Map (Random), left three times, down to Accept, A, up to Play, A
+        List<string> steps = Play.toModes(1);
+        steps.AddRange(new[] { "down", "A", "down", "A", "down", "down", "left", "left", "left", "down", "down", "down", "down", "down", "down", "A", "up", "A" });
+        string script = Play.steps(steps) + (Play.at(steps) + 20) + " end";
+        int trialMap = -1;
+        Game1 trial = Play.run(1, script, (g, f) =>
+        {
+            if (f == 290) trialMap = Play.get<Slider[]>(g, "customizeSliders")[2].chosenOption;
+        });
+        Assert.Equal("Festival of Slaughter", Play.get<string>(trial, "modeTitle"));
+        Assert.Equal(1, trialMap); //locked on The River
+        Assert.True(Play.get<Slider[]>(trial, "customizeSliders")[2].disabled);
+
+        Guide.IsTrialMode = false;
+        try
+        {
+            Game1 paid = Play.run(1, script);
+            Assert.Equal("mainGame", Play.text(paid, "state"));
+            Assert.Equal("FestivalOfSlaughter", Play.text(paid, "mode"));
+            Assert.Equal(2, Play.get<Slider[]>(paid, "customizeSliders")[2].chosenOption);
+            Assert.Equal(2, Play.get<int>(paid, "mapChoice")); //Alleyway
+        }
+        finally
+        {
+            Guide.IsTrialMode = true;
+        }
     }
 }

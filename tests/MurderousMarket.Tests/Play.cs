@@ -1,5 +1,6 @@
 // Starts Game1 as Program.Main does, driven by the controller stand-in, and reads the game's own fields.
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using Murderous_Market;
 using Xunit;
@@ -8,18 +9,68 @@ using Xunit;
 
 static class Play
 {
-    // title -> Play Game -> X joins each pad -> Continue -> Choose Gametype; then the mode (stick down n times), A, Play
-    public const string toModes = "30 press 1 A\n50 press 1 X\n50 press 2 X\n50 press 3 X\n50 press 4 X\n70 press 1 A\n100 press 1 A\n";
-
-    public static string toRound(int mode)
+    // title -> Play Game -> X on each pad -> Continue -> Choose Gametype
+    public static List<string> toModes(int pads)
     {
-        string s = toModes;
+        List<string> s = new List<string> { "A" };
+        for (int p = 1; p <= pads; p++)
+        {
+            s.Add(p + ":X");
+        }
+        s.Add("A");
+        s.Add("A");
+        return s;
+    }
+
+    // ... then the mode (0-3), then Play: the round starts at frame at(steps)
+    public static List<string> toRound(int pads, int mode)
+    {
+        List<string> s = toModes(pads);
         for (int i = 0; i < mode; i++)
         {
-            s += (110 + 20 * i) + " stick 1 0 -1 3\n";
+            s.Add("down");
         }
-        return s + "200 press 1 A\n230 press 1 A\n";
+        s.Add("A");
+        s.Add("A");
+        return s;
     }
+
+    public static int at(List<string> steps) //the frame after the last step
+    {
+        return 30 + 20 * steps.Count;
+    }
+
+    public static string steps(List<string> steps, params string[] more)
+    {
+        steps.AddRange(more);
+        return Play.steps(30, steps.ToArray());
+    }
+
+    // one step every 20 frames from frame start: A, B, X, Y, Start, LeftShoulder..., down, up, left, right,
+    // or "wait"; "2:A" for pad 2
+    public static string steps(int start, params string[] steps)
+    {
+        string s = "";
+        for (int i = 0; i < steps.Length; i++)
+        {
+            string pad = "1", step = steps[i];
+            if (step.Contains(":"))
+            {
+                pad = step.Split(':')[0];
+                step = step.Split(':')[1];
+            }
+            int frame = start + 20 * i;
+            if (step == "down") s += frame + " stick " + pad + " 0 -1 3\n";
+            else if (step == "up") s += frame + " stick " + pad + " 0 1 3\n";
+            else if (step == "left") s += frame + " stick " + pad + " -1 0 3\n";
+            else if (step == "right") s += frame + " stick " + pad + " 1 0 3\n";
+            else if (step != "wait") s += frame + " press " + pad + " " + step + "\n";
+        }
+        return s;
+    }
+
+    // finished games are neither disposed (a new game after SDL_Quit crashes) nor finalized (their GL context is gone)
+    static List<Game1> finished = new List<Game1>();
 
     public static Game1 run(int pads, string script, Action<Game1, int> watch = null)
     {
@@ -31,6 +82,7 @@ static class Play
         }
         game.Components.Add(virtualPads);
         game.Run();
+        finished.Add(game);
         return game;
     }
 
