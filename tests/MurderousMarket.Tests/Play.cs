@@ -1,6 +1,7 @@
 // Starts Game1 as Program.Main does, driven by the controller stand-in, and reads the game's own fields.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using Murderous_Market;
 using Xunit;
@@ -84,6 +85,16 @@ static class Play
         game.Run();
         finished.Add(game);
         return game;
+    }
+
+    public static string root() //the repository, above the test's bin folder
+    {
+        string dir = AppContext.BaseDirectory;
+        while (!File.Exists(Path.Combine(dir, "MurderousMarket.csproj")))
+        {
+            dir = Path.GetDirectoryName(dir);
+        }
+        return dir;
     }
 
     public static T get<T>(object o, string name)
