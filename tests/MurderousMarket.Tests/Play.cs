@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using Microsoft.Xna.Framework;
 using Murderous_Market;
 using Xunit;
 
@@ -34,6 +35,42 @@ static class Play
         s.Add("A");
         s.Add("A");
         return s;
+    }
+
+    // paid: ... the mode, Customize: Map (0-4), Costume Shops (0-4), Accept, Play
+    public static List<string> toRound(int pads, int mode, int map, int shops)
+    {
+        List<string> s = toModes(pads);
+        for (int i = 0; i < mode; i++)
+        {
+            s.Add("down");
+        }
+        s.AddRange(new[] { "A", "down", "A", "down", "down" });
+        for (int i = map; i < 5; i++)
+        {
+            s.Add("left");
+        }
+        s.AddRange(new[] { "down", "down", "down", "down", "down" });
+        for (int i = 0; i < shops; i++)
+        {
+            s.Add("right");
+        }
+        s.AddRange(new[] { "down", "A", "up", "A" });
+        return s;
+    }
+
+    public static void moveTo(Person p, Point body) //puts the person's body (hit box) centre on the point
+    {
+        p.setHitBox();
+        p.drawnRectangle.X += body.X - p.rectangle.Center.X;
+        p.drawnRectangle.Y += body.Y - p.rectangle.Center.Y;
+        p.setHitBox();
+    }
+
+    public static void standStill(Person p)
+    {
+        p.movement = Vector2.Zero;
+        p.time_remaining = 100000;
     }
 
     public static int at(List<string> steps) //the frame after the last step
