@@ -112,4 +112,184 @@ public class GameModeTests
         Assert.Equal(2, pickedUp);
         Assert.Equal("score", Play.text(game, "state"));
     }
+
+    [Fact]
+    public void J10_blackPlagueStabbedBearerScoresAndTheInfectedPlayerEndsTheDay()
+    {
+        List<string> steps = Play.toRound(1, 2);
+        int start = Play.at(steps);
+        int score = 0;
+        bool bearerDead = false, bearersPlagued = false;
+        string script = Play.steps(steps) + (start + 3) + " press 1 A\n" + (start + 200) + " end";
+        Game1 game = Play.run(1, script, (g, f) =>
+        {
+            Person[] p = people(g);
+            if (f == start + 1)
+            {
+                bearersPlagued = p[1].plagued && p[2].plagued;
+                for (int i = 3; i < p.Length; i++) Play.moveTo(p[i], new Point(150, 130)); //the townsfolk out of reach
+                Play.moveTo(p[1], new Point(1100, 130));
+                faceRightAt(p[0], new Point(640, 560));
+                Play.moveTo(p[2], new Point(p[0].stabBox.Right - 5 + p[2].rectangle.Width / 2, p[0].stabBox.Center.Y));
+            }
+            if (f == start + 15)
+            {
+                bearerDead = p[2].dead;
+                score = p[0].score;
+                Play.moveTo(p[1], p[0].rectangle.Center);
+            }
+        });
+        Assert.True(bearersPlagued);
+        Assert.True(bearerDead);
+        Assert.Equal(2, score);
+        Assert.True(people(game)[0].infected);
+        Assert.Equal(2, Play.get<int>(game, "blackPlagueWins"));
+        Assert.Equal("score", Play.text(game, "state"));
+    }
+
+    [Fact]
+    public void J11_nightsOfDarknessLampBrokenNightFallsLightSlowsTheWerewolfAndHeKills()
+    {
+        List<string> steps = Play.toRound(2, 3);
+        int start = Play.at(steps);
+        bool broken = false, night = false, looksWolf = false, shopsClosed = false, killed = false;
+        double speedInLight = 0, speedInDark = 0;
+        int lamps = 0, wolfScore = 0, npcDead = 0;
+        string script = Play.steps(steps) + (start + 3) + " press 1 A\n" + (start + 3) + " press 2 A\n"
+            + (start + 32) + " press 1 A\n" + (start + 32) + " press 2 A\n" + (start + 220) + " end";
+        Game1 game = Play.run(2, script, (g, f) =>
+        {
+            if (f <= start) return;
+            Person[] p = people(g);
+            int wn = Play.get<int>(g, "werewolfNumb");
+            Person wolf = p[wn], villager = p[1 - wn];
+            Lamp[] lampPost = Play.get<Lamp[]>(g, "lampPost");
+            Rectangle screen = Play.get<Rectangle>(g, "screenSize");
+            Point dark = new[] { new Point(screen.Center.X - 300, screen.Center.Y + 20), new Point(screen.Center.X + 300, screen.Center.Y + 20) }
+                .First(d => lampPost.All(l => !l.lightLocation.Contains(d)));
+            if (f == start + 1)
+            {
+                lamps = lampPost.Length;
+                Play.set(g, "dayLeft", 1000);
+                Play.moveTo(wolf, lampPost[0].location.Center);
+                Play.moveTo(villager, dark);
+            }
+            if (f == start + 8) broken = lampPost[0].broken;
+            if (f == start + 10) Play.set(g, "dayLeft", 1);
+            if (f == start + 13)
+            {
+                night = Play.get<bool>(g, "night");
+                looksWolf = wolf.lookWerewolf;
+                shopsClosed = Play.get<Item>(g, "costumeShops").closed;
+                Play.set(g, "dayLeft", 1000);
+                if (lampPost.Length > 1) Play.moveTo(wolf, lampPost[1].lightLocation.Center);
+            }
+            if (f == start + 20)
+            {
+                speedInLight = wolf.speed;
+                Play.moveTo(wolf, dark);
+            }
+            if (f == start + 25)
+            {
+                speedInDark = wolf.speed;
+                faceRightAt(wolf, dark);
+                Play.moveTo(villager, wolf.stabBox.Center);
+            }
+            if (f == start + 40)
+            {
+                killed = villager.dead;
+                wolfScore = wolf.score;
+                npcDead = p.Skip(2).Count(n => n.dead);
+            }
+        });
+        Assert.True(broken);
+        Assert.True(night);
+        Assert.True(looksWolf);
+        Assert.True(shopsClosed);
+        if (lamps > 1) Assert.Equal(1, speedInLight);
+        Assert.Equal(2, speedInDark);
+        Assert.True(killed);
+        Assert.Equal(5 + npcDead, wolfScore); //5 for a player, 1 for each townsperson
+        Assert.Equal("score", Play.text(game, "state"));
+        Assert.All(Play.get<Lamp[]>(game, "lampPost"), l => Assert.False(l.on || l.broken)); //turned off at the end
+    }
+
+    [Theory]
+    [InlineData(1, "riverMap", "leftRiverBox")]
+    [InlineData(2, "alleyWay", "midBuildingBox")]
+    [InlineData(3, "wallMap", "firstWallBox")]
+    [InlineData(4, "planter", "leftPlanterBox")]
+    public void J12_thePlayerWalksUpToEachMapsObstacleAndStops(int map, string field, string boxName)
+    {
+        List<string> steps = Play.toRound(1, 0, map, 0);
+        int start = Play.at(steps);
+        int feetBefore = 0, feetAfter = 0, river1 = 0, river2 = 0;
+        Rectangle box = Rectangle.Empty;
+        string script = Play.steps(steps) + (start + 2) + " stick 1 0 1 100\n" + (start + 110) + " end";
+        Game1 game = paid(1, script, (g, f) =>
+        {
+            if (f <= start) return;
+            object mapObject = Play.get<object>(g, field);
+            Person p = people(g)[0];
+            if (f == start + 1)
+            {
+                box = Play.get<Rectangle>(mapObject, boxName);
+                Play.moveTo(p, new Point(box.Center.X, box.Bottom + 60 - p.rectangle.Height / 2));
+                feetBefore = p.rectangle.Bottom;
+            }
+            if (f == start + 50 && map == 1) river1 = Play.get<int>(mapObject, "riverLocation1");
+            if (f == start + 51 && map == 1) river2 = Play.get<int>(mapObject, "riverLocation1");
+            if (f == start + 105) feetAfter = p.rectangle.Bottom;
+        });
+        Assert.Equal(map, Play.get<int>(game, "mapChoice"));
+        Assert.True(feetAfter < feetBefore - 30, "walked up from " + feetBefore + " to " + feetAfter);
+        Assert.True(feetAfter > box.Bottom - 20, "stopped at " + feetAfter + ", the obstacle ends at " + box.Bottom);
+        if (map == 1) Assert.NotEqual(river1, river2); //the river flows
+    }
+
+    [Fact]
+    public void J13_aCostumeShopChangesTheOutfitAndYUsesItsPowerWhichRecharges()
+    {
+        List<string> steps = Play.toRound(2, 0, 0, 1);
+        int start = Play.at(steps);
+        int outfit = -1, shopCostume = -2, ability = 0, powerTime = 0, abilityAfter = 0, powerTimeAfter = 0;
+        bool effect = false, effectOver = false;
+        int[] lengths = { 360, 160, 120, 180, 150, -1 };
+        string script = Play.steps(steps) + (start + 10) + " press 1 Y\n" + (start + 400) + " end";
+        Game1 game = paid(2, script, (g, f) =>
+        {
+            if (f <= start) return;
+            Person p = people(g)[0];
+            Item shops = Play.get<Item>(g, "costumeShops");
+            if (f == start + 1) Play.moveTo(p, shops.location[0].Center);
+            if (f == start + 5)
+            {
+                outfit = p.outfitNumber;
+                shopCostume = shops.costume[0];
+                Point outside = shops.location[0].Center;
+                outside.Y += outside.Y > 400 ? -150 : 150;
+                Play.moveTo(p, outside);
+            }
+            if (f == start + 20)
+            {
+                ability = p.abilityLength;
+                powerTime = p.powerTime;
+                effect = outfit == 0 ? p.fogRectangle.Width > 70 : outfit == 1 ? p.held : outfit == 3 ? p.speed == 2 : true;
+            }
+            if (f == start + 390)
+            {
+                abilityAfter = p.abilityLength;
+                powerTimeAfter = p.powerTime;
+                effectOver = !p.held && p.speed == 1;
+            }
+        });
+        Assert.Equal(shopCostume, outfit);
+        if (outfit == 5) Assert.Equal(-1, ability); //the bandit's power is a fast dagger, not in this mode
+        else Assert.InRange(ability, lengths[outfit] - 15, lengths[outfit] - 1);
+        Assert.True(effect);
+        Assert.InRange(powerTime, 1480, 1499);
+        Assert.Equal(-1, abilityAfter);
+        Assert.True(effectOver);
+        Assert.InRange(powerTimeAfter, 1, 1200);
+    }
 }

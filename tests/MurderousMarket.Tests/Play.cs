@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using Microsoft.Xna.Framework;
 using Murderous_Market;
 using Xunit;
@@ -113,14 +114,30 @@ static class Play
     public static Game1 run(int pads, string script, Action<Game1, int> watch = null)
     {
         Game1 game = new Game1();
+        finished.Add(game);
         VirtualPads virtualPads = new VirtualPads(game, pads, script.Split('\n'));
+        Exception failure = null;
         if (watch != null)
         {
-            virtualPads.onFrame = frame => watch(game, frame);
+            virtualPads.onFrame = frame =>
+            {
+                try
+                {
+                    if (failure == null) watch(game, frame);
+                }
+                catch (Exception e) //ends the game as the script would, then fails the test
+                {
+                    failure = e;
+                    game.Exit();
+                }
+            };
         }
         game.Components.Add(virtualPads);
         game.Run();
-        finished.Add(game);
+        if (failure != null)
+        {
+            ExceptionDispatchInfo.Capture(failure).Throw();
+        }
         return game;
     }
 
