@@ -91,7 +91,7 @@ namespace Murderous_Market
                 if (mapType == 1 && YgridSpot + tileWidth - 5 > 256 - overscan / 3
                    && YgridSpot < 439 + overscan/6)
                 { 
-                    if (YgridSpot + tileWidth - 5 <= 256 - overscan / 3
+                    if (YgridSpot + tileWidth - 5 > 256 - overscan / 3
                     && YgridSpot < 320)
                         location.Add(new Rectangle(XgridSpot, YgridSpot - tileHeight, tileWidth, tileHeight));
                     else
@@ -106,7 +106,7 @@ namespace Murderous_Market
                 if (mapType == 1 && YgridSpot + tileWidth - 5 > 256 - overscan / 3
                    && YgridSpot < 439 + overscan/6)
                 {
-                    if (YgridSpot + tileWidth - 5 <= 256 - overscan / 3
+                    if (YgridSpot + tileWidth - 5 > 256 - overscan / 3
                     && YgridSpot < 320)
                         location[current] = new Rectangle(XgridSpot, YgridSpot - tileHeight, tileWidth, tileHeight);
                     else 
