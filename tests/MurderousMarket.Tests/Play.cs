@@ -141,6 +141,23 @@ static class Play
         return game;
     }
 
+    // a game left in a two-player Murderous Market round, for calling its rules directly
+    static Game1 labGame;
+    public static Game1 lab()
+    {
+        if (labGame == null)
+        {
+            List<string> steps = toRound(2, 0);
+            labGame = run(2, Play.steps(steps) + (at(steps) + 2) + " end");
+        }
+        return labGame;
+    }
+
+    public static object call(object o, string name, params object[] args)
+    {
+        return o.GetType().GetMethod(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+    }
+
     public static string root() //the repository, above the test's bin folder
     {
         string dir = AppContext.BaseDirectory;
