@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.GamerServices;
 using Murderous_Market;
 using Xunit;
 
@@ -11,19 +10,6 @@ public class GameModeTests
     static Person[] people(Game1 g)
     {
         return Play.get<Person[]>(g, "movePlayer");
-    }
-
-    static Game1 paid(int pads, string script, Action<Game1, int> watch)
-    {
-        Guide.IsTrialMode = false;
-        try
-        {
-            return Play.run(pads, script, watch);
-        }
-        finally
-        {
-            Guide.IsTrialMode = true;
-        }
     }
 
     static void faceRightAt(Person p, Point body)
@@ -42,11 +28,15 @@ public class GameModeTests
         int score = 0, npcDead = 0;
         bool victimDead = false;
         string script = Play.steps(steps) + (start + 22) + " press 1 A\n" + (start + 200) + " end";
+        ShopKeeper keeper = null;
         Game1 game = Play.run(2, script, (g, f) =>
         {
             Person[] p = people(g);
-            ShopKeeper keeper = Play.get<ShopKeeper[]>(g, "shopkeepers")[0];
-            if (f == start + 1) Play.moveTo(p[0], keeper.rectangle.Center);
+            if (f == start + 1)
+            {
+                keeper = Play.get<ShopKeeper[]>(g, "shopkeepers").First(k => !k.isTalking);
+                Play.moveTo(p[0], keeper.rectangle.Center);
+            }
             if (f == start + 8) talking = keeper.isTalking && keeper.talkingTo == 0;
             if (f == start + 12) message = keeper.message;
             if (f == start + 20)
@@ -73,23 +63,24 @@ public class GameModeTests
     {
         List<string> steps = Play.toRound(1, 1, 0, 0);
         int start = Play.at(steps);
-        int victim = -1, guard = 1, thrownLeft = -1, score = 0, pickedUp = -1;
+        int victim = -1, guard = 1, thrownLeft = 2, score = 0, pickedUp = -1;
         bool dead = false, held = false;
         string script = Play.steps(steps) + (start + 5) + " press 1 X\n" + (start + 300) + " end";
-        Game1 game = paid(1, script, (g, f) =>
+        Game1 game = Play.paid(1, script, (g, f) =>
         {
             Person[] p = people(g);
             throwingDagger[] daggers = Play.get<throwingDagger[]>(g, "dagger");
             if (f == start + 1)
             {
                 victim = p.Length - 1;
+                for (int i = 2; i < victim; i++) Play.moveTo(p[i], new Point(150, 130)); //the townsfolk out of reach
                 faceRightAt(p[0], new Point(640, 450));
                 Play.moveTo(p[victim], new Point(p[0].rectangle.Right + 30, p[0].rectangle.Bottom - 45));
                 Play.moveTo(p[guard], new Point(p[0].rectangle.X - p[guard].rectangle.Width / 2 + 5, p[0].rectangle.Center.Y));
                 Play.standStill(p[victim]);
                 Play.standStill(p[guard]);
             }
-            if (f == start + 8) thrownLeft = daggers[0].daggersLeft;
+            if (f > start) thrownLeft = Math.Min(thrownLeft, daggers[0].daggersLeft);
             if (f == start + 40)
             {
                 dead = p[victim].dead;
@@ -99,7 +90,7 @@ public class GameModeTests
             }
             if (f == start + 45)
             {
-                pickedUp = daggers[0].daggersLeft;
+                pickedUp = daggers[1].onGround ? -1 : daggers[0].daggersLeft;
                 Play.set(g, "timeLeft", 1);
                 Play.set(g, "tics", 1);
             }
@@ -170,6 +161,7 @@ public class GameModeTests
             if (f == start + 1)
             {
                 lamps = lampPost.Length;
+                for (int i = 2; i < p.Length; i++) Play.moveTo(p[i], new Point(150, 130)); //the townsfolk out of reach
                 Play.set(g, "dayLeft", 1000);
                 Play.moveTo(wolf, lampPost[0].location.Center);
                 Play.moveTo(villager, dark);
@@ -226,7 +218,7 @@ public class GameModeTests
         int feetBefore = 0, feetAfter = 0, river1 = 0, river2 = 0;
         Rectangle box = Rectangle.Empty;
         string script = Play.steps(steps) + (start + 2) + " stick 1 0 1 100\n" + (start + 110) + " end";
-        Game1 game = paid(1, script, (g, f) =>
+        Game1 game = Play.paid(1, script, (g, f) =>
         {
             if (f <= start) return;
             object mapObject = Play.get<object>(g, field);
@@ -256,7 +248,7 @@ public class GameModeTests
         bool effect = false, effectOver = false;
         int[] lengths = { 360, 160, 120, 180, 150, -1 };
         string script = Play.steps(steps) + (start + 10) + " press 1 Y\n" + (start + 400) + " end";
-        Game1 game = paid(2, script, (g, f) =>
+        Game1 game = Play.paid(2, script, (g, f) =>
         {
             if (f <= start) return;
             Person p = people(g)[0];

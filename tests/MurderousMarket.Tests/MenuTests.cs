@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.GamerServices;
 using Murderous_Market;
 using Xunit;
 
@@ -114,22 +113,14 @@ public class MenuTests
         Assert.Equal("title", Play.text(trial, "state"));
         Assert.Equal("gameSetupSpeed", Play.text(trial, "visableButtons"));
 
-        Guide.IsTrialMode = false;
-        try
-        {
-            Game1 paid = Play.run(1, script);
-            Assert.Equal("Quickplay", Play.get<Button[]>(paid, "gameButtons")[1].word);
-            Assert.Equal("mainGame", Play.text(paid, "state"));
-            Assert.True(Play.get<bool>(paid, "quickPlay"));
-            Slider[] sliders = Play.get<Slider[]>(paid, "customizeSliders");
-            Assert.Equal(sliders[2].options.Count - 1, sliders[2].chosenOption); //random map
-            Assert.Equal(1, sliders[5].chosenOption); //one player: powers off
-            Assert.Equal(Play.get<Button[]>(paid, "modeButtons")[Play.get<int>(paid, "typeOfGame")].word, Play.get<string>(paid, "modeTitle"));
-        }
-        finally
-        {
-            Guide.IsTrialMode = true;
-        }
+        Game1 paid = Play.paid(1, script);
+        Assert.Equal("Quickplay", Play.get<Button[]>(paid, "gameButtons")[1].word);
+        Assert.Equal("mainGame", Play.text(paid, "state"));
+        Assert.True(Play.get<bool>(paid, "quickPlay"));
+        Slider[] sliders = Play.get<Slider[]>(paid, "customizeSliders");
+        Assert.Equal(sliders[2].options.Count - 1, sliders[2].chosenOption); //random map
+        Assert.Equal(1, sliders[5].chosenOption); //one player: powers off
+        Assert.Equal(Play.get<Button[]>(paid, "modeButtons")[Play.get<int>(paid, "typeOfGame")].word, Play.get<string>(paid, "modeTitle"));
     }
 
     [Fact]
@@ -148,18 +139,10 @@ public class MenuTests
         Assert.Equal(1, trialMap); //locked on The River
         Assert.True(Play.get<Slider[]>(trial, "customizeSliders")[2].disabled);
 
-        Guide.IsTrialMode = false;
-        try
-        {
-            Game1 paid = Play.run(1, script);
-            Assert.Equal("mainGame", Play.text(paid, "state"));
-            Assert.Equal("FestivalOfSlaughter", Play.text(paid, "mode"));
-            Assert.Equal(2, Play.get<Slider[]>(paid, "customizeSliders")[2].chosenOption);
-            Assert.Equal(2, Play.get<int>(paid, "mapChoice")); //Alleyway
-        }
-        finally
-        {
-            Guide.IsTrialMode = true;
-        }
+        Game1 paid = Play.paid(1, script);
+        Assert.Equal("mainGame", Play.text(paid, "state"));
+        Assert.Equal("FestivalOfSlaughter", Play.text(paid, "mode"));
+        Assert.Equal(2, Play.get<Slider[]>(paid, "customizeSliders")[2].chosenOption);
+        Assert.Equal(2, Play.get<int>(paid, "mapChoice")); //Alleyway
     }
 }

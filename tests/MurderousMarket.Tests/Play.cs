@@ -5,6 +5,7 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.GamerServices;
 using Murderous_Market;
 using Xunit;
 
@@ -166,6 +167,19 @@ static class Play
             dir = Path.GetDirectoryName(dir);
         }
         return dir;
+    }
+
+    public static Game1 paid(int pads, string script, Action<Game1, int> watch = null) //the test's own call to the stand-in
+    {
+        Guide.IsTrialMode = false;
+        try
+        {
+            return run(pads, script, watch);
+        }
+        finally
+        {
+            Guide.IsTrialMode = true;
+        }
     }
 
     public static T get<T>(object o, string name)

@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Microsoft.Xna.Framework.Audio;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Murderous_Market;
 using Xunit;
@@ -78,44 +77,36 @@ public class ScreenTests
         int rounds = 0;
         string lastState = "";
         bool[] winners = new bool[2];
-        Guide.IsTrialMode = false;
-        try
+        Game1 game = Play.paid(2, script, (g, f) =>
         {
-            Game1 game = Play.run(2, script, (g, f) =>
+            string state = Play.text(g, "state");
+            if (state == "mainGame" && lastState != "mainGame")
             {
-                string state = Play.text(g, "state");
-                if (state == "mainGame" && lastState != "mainGame")
-                {
-                    rounds++;
-                    endSoon(g);
-                    Play.get<Person[]>(g, "movePlayer")[rounds == 1 ? 0 : 1].score = rounds == 1 ? 3 : 5;
-                }
-                if (state == "score" && Play.get<int>(g, "scoreScreenDelay") == 1)
-                    words.Add(Play.get<Button[]>(g, "scoreButtons")[1].word);
-                if (state == "finalScore" && lastState != "finalScore")
-                {
-                    SpriteBatch batch = Play.get<SpriteBatch>(g, "spriteBatch");
-                    batch.Begin();
-                    for (int i = 0; i < 2; i++)
-                        winners[i] = (bool)typeof(Game1).GetMethod("finalPlayerScore", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(g, new object[] { i, 0 });
-                    batch.End();
-                }
-                lastState = state;
-            });
-            Assert.Equal(2, rounds);
-            Assert.Equal(new[] { "Final Round", "Final Scores" }, words);
-            object[] totals = Play.get<System.Array>(game, "totalScore").Cast<object>().ToArray();
-            Assert.Equal(3, Play.get<int>(totals[0], "score"));
-            Assert.Equal(5, Play.get<int>(totals[1], "score"));
-            Assert.Equal(1, Play.get<int>(totals[0], "roundsWon"));
-            Assert.Equal(1, Play.get<int>(totals[1], "roundsWon"));
-            Assert.Equal(new[] { false, true }, winners);
-            Assert.Equal("title", Play.text(game, "state")); //J16: A returns to the title
-        }
-        finally
-        {
-            Guide.IsTrialMode = true;
-        }
+                rounds++;
+                endSoon(g);
+                Play.get<Person[]>(g, "movePlayer")[rounds == 1 ? 0 : 1].score = rounds == 1 ? 3 : 5;
+            }
+            if (state == "score" && Play.get<int>(g, "scoreScreenDelay") == 1)
+                words.Add(Play.get<Button[]>(g, "scoreButtons")[1].word);
+            if (state == "finalScore" && lastState != "finalScore")
+            {
+                SpriteBatch batch = Play.get<SpriteBatch>(g, "spriteBatch");
+                batch.Begin();
+                for (int i = 0; i < 2; i++)
+                    winners[i] = (bool)Play.call(g, "finalPlayerScore", i, 0);
+                batch.End();
+            }
+            lastState = state;
+        });
+        Assert.Equal(2, rounds);
+        Assert.Equal(new[] { "Final Round", "Final Scores" }, words);
+        object[] totals = Play.get<System.Array>(game, "totalScore").Cast<object>().ToArray();
+        Assert.Equal(3, Play.get<int>(totals[0], "score"));
+        Assert.Equal(5, Play.get<int>(totals[1], "score"));
+        Assert.Equal(1, Play.get<int>(totals[0], "roundsWon"));
+        Assert.Equal(1, Play.get<int>(totals[1], "roundsWon"));
+        Assert.Equal(new[] { false, true }, winners);
+        Assert.Equal("title", Play.text(game, "state")); //J16: A returns to the title
     }
 
     [Fact]
