@@ -12,6 +12,11 @@ public class GameModeTests
         return Play.get<Person[]>(g, "movePlayer");
     }
 
+    static void outOfReach(Person[] p, int from, int to) //the townsfolk from..to-1 stand far away
+    {
+        for (int i = from; i < to; i++) Play.moveTo(p[i], new Point(150, 130));
+    }
+
     static void faceRightAt(Person p, Point body)
     {
         p.oldDirection = 2;
@@ -73,7 +78,7 @@ public class GameModeTests
             if (f == start + 1)
             {
                 victim = p.Length - 1;
-                for (int i = 2; i < victim; i++) Play.moveTo(p[i], new Point(150, 130)); //the townsfolk out of reach
+                outOfReach(p, 2, victim);
                 faceRightAt(p[0], new Point(640, 450));
                 Play.moveTo(p[victim], new Point(p[0].rectangle.Right + 30, p[0].rectangle.Bottom - 45));
                 Play.moveTo(p[guard], new Point(p[0].rectangle.X - p[guard].rectangle.Width / 2 + 5, p[0].rectangle.Center.Y));
@@ -118,7 +123,7 @@ public class GameModeTests
             if (f == start + 1)
             {
                 bearersPlagued = p[1].plagued && p[2].plagued;
-                for (int i = 3; i < p.Length; i++) Play.moveTo(p[i], new Point(150, 130)); //the townsfolk out of reach
+                outOfReach(p, 3, p.Length);
                 Play.moveTo(p[1], new Point(1100, 130));
                 faceRightAt(p[0], new Point(640, 560));
                 Play.moveTo(p[2], new Point(p[0].stabBox.Right - 5 + p[2].rectangle.Width / 2, p[0].stabBox.Center.Y));
@@ -161,7 +166,7 @@ public class GameModeTests
             if (f == start + 1)
             {
                 lamps = lampPost.Length;
-                for (int i = 2; i < p.Length; i++) Play.moveTo(p[i], new Point(150, 130)); //the townsfolk out of reach
+                outOfReach(p, 2, p.Length);
                 Play.set(g, "dayLeft", 1000);
                 Play.moveTo(wolf, lampPost[0].location.Center);
                 Play.moveTo(villager, dark);

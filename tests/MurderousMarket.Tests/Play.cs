@@ -26,8 +26,8 @@ static class Play
         return s;
     }
 
-    // ... then the mode (0-3), then Play: the round starts at frame at(steps)
-    public static List<string> toRound(int pads, int mode)
+    // ... then the mode (0-3) and A
+    static List<string> toMode(int pads, int mode)
     {
         List<string> s = toModes(pads);
         for (int i = 0; i < mode; i++)
@@ -35,6 +35,13 @@ static class Play
             s.Add("down");
         }
         s.Add("A");
+        return s;
+    }
+
+    // ... then Play: the round starts at frame at(steps)
+    public static List<string> toRound(int pads, int mode)
+    {
+        List<string> s = toMode(pads, mode);
         s.Add("A");
         return s;
     }
@@ -42,12 +49,8 @@ static class Play
     // paid: ... the mode, Customize: Map (0-4), Costume Shops (0-4), Accept, Play
     public static List<string> toRound(int pads, int mode, int map, int shops)
     {
-        List<string> s = toModes(pads);
-        for (int i = 0; i < mode; i++)
-        {
-            s.Add("down");
-        }
-        s.AddRange(new[] { "A", "down", "A", "down", "down" });
+        List<string> s = toMode(pads, mode);
+        s.AddRange(new[] { "down", "A", "down", "down" });
         for (int i = map; i < 5; i++)
         {
             s.Add("left");
