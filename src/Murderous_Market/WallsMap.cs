@@ -28,11 +28,11 @@ namespace Murderous_Market
                 {
                 if (moveAHalfBrick == 0)
                     {
-                    man.drawnRectangle.Y += man.rectangle.Height + thirdWallBox.Height;
+                    man.drawnRectangle.Y += man.rectangle.Height + firstWallBox.Height;
                 }
                 else
                 {
-                    man.drawnRectangle.Y -= man.rectangle.Height + thirdWallBox.Height;
+                    man.drawnRectangle.Y -= man.rectangle.Height + firstWallBox.Height;
                 }
             }
             if (inBox(man.rectangle, fourthWallBox, false))
@@ -61,11 +61,11 @@ namespace Murderous_Market
             {
                 if (moveAHalfBrick == 0)
                 {
-                    man.drawnRectangle.X += -man.rectangle.Width - firstWallBox.Width;
+                    man.drawnRectangle.X += -man.rectangle.Width - thirdWallBox.Width;
                 }
                 else
                 {
-                    man.drawnRectangle.X += +man.rectangle.Width + firstWallBox.Width;
+                    man.drawnRectangle.X += +man.rectangle.Width + thirdWallBox.Width;
                 }
             }
             man.setHitBox();
@@ -84,7 +84,7 @@ namespace Murderous_Market
                 {
                     man.stopUp(firstWallBox, false);
                 }                
-                else if(man.rectangle.Left > thirdWallBox.Right-20
+                else if(man.rectangle.Left > firstWallBox.Right-20
                     && man.direction == 6)
                 {
                     man.stopLeft(firstWallBox, false);

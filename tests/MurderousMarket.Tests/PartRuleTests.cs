@@ -189,6 +189,23 @@ public class PartRuleTests
         movedOff(p => walls.inBox(p.rectangle, walls.fourthWallBox, false), walls.moveOffWall,
             new Point(walls.fourthWallBox.Center.X, walls.fourthWallBox.Center.Y));
         Assert.True(walls.moveCostumeShops(walls.secondWallBox));
+        Person wallWalker = person(true, 0, Point.Zero);
+        Play.moveTo(wallWalker, new Point(walls.firstWallBox.Right, walls.firstWallBox.Bottom - wallWalker.rectangle.Height / 2)); //feet at the wall's right end
+        wallWalker.direction = 6;
+        walls.stopAtWall(wallWalker);
+        wallWalker.setHitBox();
+        Assert.Equal(walls.firstWallBox.Right, wallWalker.rectangle.X);
+        for (int i = 0; i < 10; i++) //both ways off the first wall and the lower third wall: on the screen and on no wall
+        {
+            foreach (Rectangle wall in new[] { walls.firstWallBox, walls.thirdWallBox })
+            {
+                Person spawn = person(false, 0, Point.Zero);
+                Play.moveTo(spawn, new Point(wall.Center.X, wall.Bottom - spawn.rectangle.Height / 2));
+                walls.moveOffWall(spawn);
+                Assert.False(walls.moveCostumeShops(spawn.rectangle), "still on a wall at " + spawn.rectangle);
+                Assert.True(screen.Contains(spawn.rectangle), "off the screen at " + spawn.rectangle);
+            }
+        }
 
         DarkPlanter planter = new DarkPlanter(screen, 0);
         movedOff(p => planter.inBox(p.rectangle, planter.rightPlanterBox, false), planter.moveOffPlanter,
