@@ -61,9 +61,9 @@ namespace Murderous_Market
             if (horizontal) //for horizontal button arrangments
             {
                 up = (GamePad.GetState(player).ThumbSticks.Left.X < -.5f);
-                right = (dDir.Right == ButtonState.Pressed);
+                right = (dDir.Left == ButtonState.Pressed);
                 down = (GamePad.GetState(player).ThumbSticks.Left.X > .5f);
-                left = (dDir.Left == ButtonState.Pressed);
+                left = (dDir.Right == ButtonState.Pressed);
             }
 
             all[choice].selected = true;
