@@ -1,5 +1,6 @@
-#region Using Statements
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
@@ -7,593 +8,424 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-#endregion
 
 namespace Murderous_Market
 {
-    /// <summary>
-    /// This is the main type for your game
-    /// </summary>
-    public partial class Game1 : Microsoft.Xna.Framework.Game
+    public partial class Game1 : Game
     {
-        /// <summary>
-        /// All the stuff that changes from round to round
-        /// </summary>
-        public void createCustomizedLogic()
+        private GraphicsDeviceManager graphics;
+        private SpriteBatch spriteBatch;
+        public Game1()
         {
-            createMap();
-
-            createRounds();
-
-            createTimer();
-
-            createNpcAmmount();
-
-            //Three things that happen with every game. 1. Some things could pause, 2. It track vibration, 3. Player holder
-            #region stuff applying to all games.
-            playerPaused = new List<bool>(4);
-            for (int i = 0; i < 4; i++)
-                playerPaused.Add(false);
-
-            vibrationDeath = new List<int>(4);
-            for (int i = 0; i < 4; i++)
-                vibrationDeath.Add(30);
-
-            movePlayer = new Person[unitCount];
-
-            #endregion
-
-            #region knife throwing stuff
-            //Creating the daggers for the game, these will lie around along with the players
-            if (typeOfGame == 1 || typeOfGame == 2)
-            {
-
-                Texture2D daggerU = Content.Load<Texture2D>("Graphics/throwingDagger/DaggerUp"),
-                    daggerD = Content.Load<Texture2D>("Graphics/throwingDagger/DaggerDown");
-                dagger = new throwingDagger[playerCount * 10];
-                for (int i = 0; i < dagger.Length; i++)
-                {
-                    dagger[i] = new throwingDagger(screenSize, borderRegion, daggerU, daggerR, daggerD, daggerL);
-                    if (typeOfGame == 1)
-                        dagger[i].daggersLeft = 2;
-                    else if (typeOfGame == 2)
-                        dagger[i].daggersLeft = 4;
-                }
-            }
-            #endregion
-
-            #region person variables
-            //Contains their clothing information
-            randomizeOutfits = new List<int>(unitCount);
-            for (int i = 0; i < unitCount; i++)
-            {
-                randomizeOutfits.Add(rand.Next(skinCount));
-            } 
-            //Person rules
-            for (int i = 0; i < unitCount; i++)
-            {
-                if (i < playerCount)
-                    movePlayer[i] = new Person((Rectangle)screenSize, rand, true);
-                else
-                    movePlayer[i] = new Person((Rectangle)screenSize, rand, false);
-                movePlayer[i].setOutfit(randomizeOutfits[i], Outfits, true);
-                //Moving the people/items/daggers off the texture that contains the river
-                if (mapChoice == 1)
-                {
-                    riverMap.moveOffRiver(movePlayer[i]);
-                }
-                else if (mapChoice == 2)
-                {
-                    alleyWay.moveOffBuilding(movePlayer[i]);
-                }
-                else if (mapChoice == 3)
-                {
-                    wallMap.moveOffWall(movePlayer[i]);
-                }
-                else if (mapChoice == 4)
-                {
-                    planter.moveOffPlanter(movePlayer[i]);
-                }
-            }
-            #endregion
-
-            #region spawning
-            //For deciding game type
-            if (typeOfGame == 2)
-                createInfected();
-            else
-                spawnAway();
-            #endregion
-
-            #region create guard
-            if (typeOfGame == 1)
-            {
-                if(playerCount > 1)
-                    guardCount = ((int)((unitCount - playerCount)/7.5))+1; //More players can easily overpower guard
-                else
-                    guardCount = ((int)(unitCount - playerCount) / 4) + 1;
-                for (int i = playerCount; i < playerCount + guardCount; i++)
-                {
-                    movePlayer[i].guard = true;
-                }
-            }
-            #endregion
-
-            #region Werewolf Elements
-            //The werewolf
-            if (typeOfGame == 3)
-            {
-                createWerewolf();
-            }
-            #endregion
-
-            createItems();
+            graphics = new GraphicsDeviceManager(this);
+            Content.RootDirectory = "Content";
         }
 
-        /// <summary>
-        /// Creates maps, if set to random will choose one
-        /// </summary>
-        public void createMap()
+        private GameState state = GameState.studioScreen; 
+        private TitleButtonState visableButtons = TitleButtonState.firstButtons;
+
+        //audio
+        static AudioEngine audio;
+        static WaveBank waves;
+        static SoundBank gameSounds;
+        Cue scoreScreenMusicCue;
+        Cue mainMusicCue;
+        Cue preGameCue;
+        Cue nightTimeCue;
+        Cue crowdCue1;
+        Cue crowdCue2;
+        Cue crowdCue3;
+        Cue riverCue;
+
+        //modes
+        private GameMode mode;
+        private int typeOfGame;
+        private String modeTitle;
+        private bool pauseControls;
+        //background image
+        private Texture2D background;
+        private Texture2D credits;
+        private Texture2D festivalAlley;
+        private Texture2D planterTrees;
+        RivMap riverMap;
+        AlleyWayMap alleyWay;
+        WallsMap wallMap;
+        DarkPlanter planter;
+        protected int skinCount = 6;
+        private int mapChoice;
+        private Texture2D border;
+        protected int borderRegion = 27;
+        private Texture2D creditScreen, pauseMenu;
+        private Texture2D daggerR, daggerL;
+        PlayerIndex[] controllersUsed;
+        bool[] playersInGame;
+
+        Random rand = new Random();
+
+        bool firstTimeThrough = true;
+
+        int gameEndDelay = 110;
+        //all of the movable characters on the map
+        private Person[] movePlayer;
+        private ShopKeeper[] shopkeepers;
+        private throwingDagger[] dagger;
+        //the states of the randomly selected front title screen
+        private Button[] frontButtons;
+        private Button[] optionsButtons, changeOptionButtons, gameButtons, playerCountButtons, modeButtons, customizeButton,
+            customChoiceButton, pauseButtons, scoreButtons;
+        //array of hot to play pages, the front, and each individual game page
+        private Texture2D[] GuideHTP;
+        private Button howToPlayButton;
+        private Slider[] howToPlaySlider, customizeSliders;
+        private bool bloodOn;
+        private Texture2D blood;
+        private List<Texture2D> gameDescriptions;
+        private List<Texture2D> gameDescriptionsOnePlayer;
+        //skins of the different characters
+        private Texture2D[,] Outfits;
+        private Texture2D[] knightCrouch;
+        //outfits the shopkeeper has
+        private List<Texture2D> shopkeeperOutfits;
+        //fonts for writing text on the game
+        private SpriteFont fontTitle, fontGame, fontCredits;
+        private Texture2D fog1;
+        private Item fogs;
+        private Item costumeShops;
+        private int logoTimer;
+        private int unitCount, playerCount;
+        private Rectangle screenSize;
+        //game logic
+        private int roundNumber, nightsLeft, timeLeft, titleTimeLeft, tics, blackPlagueWins;
+        private ScoreHolder[] totalScore;
+        private bool totalScoreReset;
+        private List<int> vibrationDeath;
+        //werewold fog feature on/off
+        private int werewolfNumb;
+        private bool night = false;
+        private int lengthOfNight; //set in initialize
+        private int dayLeft, totalDarkness;
+        private List<Texture2D> phaseOfNight;//rings of the night
+        private Texture2D[] werewolfSkins;
+        private Lamp[] lampPost;
+
+        //pause
+        private List<bool> playerPaused, pauseSelected;
+        private bool paused;
+        private int whichPlayerPaused, breakInf;
+        private bool trialGameQuit;
+        private bool quickPlay;
+        int adjustOverscan;
+
+        //Logic
+        List<int> randomizeOutfits, shopkeeperCommentNumber, oneOfEach;
+        private int playersLiving;
+        private int guardCount, selectSpeedDelay, backSpeedDelay, scoreScreenDelay, gameEndScreenDelay;
+        private List<bool> backKeySelected, xSelected, aSelected;
+        bool guideOn;
+
+        void beforeGame()
         {
-            mapChoice = customizeSliders[2].chosenOption;
+            if (scoreScreenMusicCue.IsPlaying)
+            {
+                scoreScreenMusicCue.Dispose();
+            }
 
-            if (customizeSliders[2].chosenOption == 5)
-                mapChoice = rand.Next(5);
+            Initialize();
+            LoadContent();
+            if (!preGameCue.IsPlaying)
+            {
+                preGameCue.Play();
+            }
+            totalScoreReset = true;
 
-            if (mapChoice == 0)
-                background = Content.Load<Texture2D>("Graphics/backgrounds/plain");
-            else if (mapChoice == 1)
-            {
-                background = Content.Load<Texture2D>("Graphics/backgrounds/riverMap");
-                riverMap = new RivMap(Content.Load<Texture2D>("Graphics/backgrounds/River"), Content.Load<Texture2D>("Graphics/splash"), screenSize, adjustOverscan, gameSounds);
-            }
-            else if (mapChoice == 2)
-            {
-                background = Content.Load<Texture2D>("Graphics/backgrounds/alleyWay");
-                alleyWay = new AlleyWayMap(screenSize, adjustOverscan);
-            }
-            else if (mapChoice == 3)
-            {
-                background = Content.Load<Texture2D>("Graphics/backgrounds/walls");
-                wallMap = new WallsMap(screenSize, adjustOverscan);
-            }
-            else if (mapChoice == 4)
-            {
-                background = Content.Load<Texture2D>("Graphics/backgrounds/darkPlanter");
-                planter = new DarkPlanter(screenSize, adjustOverscan);
-            }
-        }
-
-        /// <summary>
-        /// Creating shopkeepers for costume game
-        /// </summary>
-        public void createShopkeepers()
-        {
-            shopkeeperCommentNumber = new List<int>();
-            shopkeepers = new ShopKeeper[4];
-            shopkeeperCommentNumber = RandomLess((shopkeepers.Length), shopkeeperCommentNumber, 4);
-            shopkeepers[0] = new ShopKeeper(0, shopkeeperCommentNumber[0], true, true, screenSize, adjustOverscan);
-            shopkeepers[1] = new ShopKeeper(1, shopkeeperCommentNumber[1], false, true, screenSize, adjustOverscan);
-            shopkeepers[2] = new ShopKeeper(2, shopkeeperCommentNumber[2], true, false, screenSize, adjustOverscan);
-            shopkeepers[3] = new ShopKeeper(3, shopkeeperCommentNumber[3], false, false, screenSize, adjustOverscan);
-        }
-
-        /// <summary>
-        /// Creting the werewolf
-        /// </summary>
-        public void createWerewolf()
-        {
-            //Choosing who will be the werewolf
-            if (playerCount > 1)
-                werewolfNumb = rand.Next(playerCount);
-            else
-                werewolfNumb = 1;
-            movePlayer[werewolfNumb].isWerewolf = true;
-            //Reusable timers
-            totalDarkness = 90;
-            lengthOfNight = 1800;
-
-            //Place down the light posts for the werewolf to his advantage
-            if (lampPost.Length == 1)
-            {
-                if (mapChoice == 0 || mapChoice == 2 || mapChoice == 3 || mapChoice == 4)
-                    lampPost[0] = new Lamp( ((screenSize.Right) / 2), screenSize.Y + 230);
-                else
-                    lampPost[0] = new Lamp(((screenSize.Right) / 2) + 10, screenSize.Y + 60);
-            }
-            else if (lampPost.Length == 2)
-            {
-                if (mapChoice == 0 || mapChoice == 1 || mapChoice == 3 || mapChoice == 4)
-                {
-                    lampPost[0] = new Lamp(((screenSize.Right) / 2) + 10, screenSize.Y + 60);
-                    lampPost[1] = new Lamp(((screenSize.Right) / 2) + 10, screenSize.Bottom - 227);
-                }
-                else
-                {
-                    lampPost[0] = new Lamp((screenSize.Left) + 160, (screenSize.Bottom - 227));
-                    lampPost[1] = new Lamp(screenSize.Right - 190, screenSize.Bottom - 227);
-                }
-            }
-            else if (lampPost.Length == 3)
-            {
-                lampPost[0] = new Lamp((screenSize.Left) + 160, (screenSize.Bottom - 227));
-                lampPost[1] = new Lamp(((screenSize.Right) / 2) + 30, screenSize.Y + 60);
-                lampPost[2] = new Lamp(screenSize.Right - 190, screenSize.Bottom - 227);
-            }
-            else if (mapChoice == 3)
-            {
-                lampPost[0] = new Lamp((screenSize.Left) + 200, (screenSize.Y) + 60);
-                lampPost[1] = new Lamp(screenSize.Right - 230, screenSize.Y + 60);
-                lampPost[2] = new Lamp((screenSize.Left) + 200, (screenSize.Bottom - 227));
-                lampPost[3] = new Lamp(screenSize.Right - 230, screenSize.Bottom - 227);
-            }
-            else
-            {
-                lampPost[0] = new Lamp((screenSize.Left) + 170, (screenSize.Y) + 60);
-                lampPost[1] = new Lamp(screenSize.Right - 200, screenSize.Y + 60);
-                lampPost[2] = new Lamp((screenSize.Left) + 170, (screenSize.Bottom - 227));
-                lampPost[3] = new Lamp(screenSize.Right - 200, screenSize.Bottom - 227);
-            }
-                for (int i = 0; i < lampPost.Length; i++)
-                {
-                    lampPost[i].unlitLamp = Content.Load<Texture2D>("Graphics/Werewolf/lampPost");
-                    lampPost[i].light = Content.Load<Texture2D>("Graphics/Werewolf/Light");
-                }
-            dayLeft = lengthOfNight - totalDarkness - 80; //How much time does the werewolf get in the day. I think 80 frames is enough
-            movePlayer[werewolfNumb].WerewolfSkins = werewolfSkins; 
-        }
-
-        /// <summary>
-        /// Create infected should they be playing zombie tag
-        /// </summary>
-        public void createInfected()
-        {
-            for (int i = playerCount; i < playerCount + playerCount + 1; i++)
-            {
-                movePlayer[i].infected = true;
-                movePlayer[i].infectedTime = 0;
-                movePlayer[i].isInfected();
-                for (int j = 0; j < playerCount; j++) //moving zombie away from humans
-                {
-                    while (UnitColision(movePlayer[i].drawnRectangle, movePlayer[j].drawnRectangle))
-                    {
-                        setLocation(j);
-                    }
-                    
-                }
-            }
-        }
-
-        /// <summary>
-        /// Space out the players a bit more so they won't start in each other immediatly.
-        /// </summary>
-        public void spawnAway()
-        {
-            if (playerCount > 1)
-            {
-                //Move the second player away from first player
-                while (UnitColision(movePlayer[0].drawnRectangle, movePlayer[1].drawnRectangle))
-                {
-                    setLocation(1);
-                }
-                //if 3 players
-                if (playerCount > 2)
-                {
-                    //move the first and second players away from the third player
-                    for (int i = 0; i < 2; i++)
-                    {
-                        while (UnitColision(movePlayer[i].drawnRectangle, movePlayer[2].drawnRectangle))
-                        {
-                            setLocation(2);
-                        }
-                    }
-                    
-                    //if 4 players
-                    if (playerCount > 3)
-                    {
-                        //move the first, second, and third players away from the fourth player
-                        for (int i = 0; i < 3; i++)
-                        {
-                            while (UnitColision(movePlayer[i].drawnRectangle, movePlayer[3].drawnRectangle))
-                            {
-                                setLocation(3);
-                            }
-                        }
-                    }
-                }
-            }
-        }
-
-        /// <summary>
-        /// Sets the colision location
-        /// </summary>
-        public void setLocation(int j)
-        {
-            movePlayer[j].drawnRectangle.X = rand.Next(screenSize.X - (movePlayer[j].rectangle.X - movePlayer[j].drawnRectangle.X),
-                    screenSize.Right - movePlayer[j].drawnRectangle.Width + (movePlayer[j].rectangle.X - movePlayer[j].drawnRectangle.X));
-            movePlayer[j].drawnRectangle.Y = rand.Next((screenSize.Y + borderRegion) - (movePlayer[j].rectangle.Y - movePlayer[j].drawnRectangle.Y),
-                    (movePlayer[j].drawnRectangle.Y = screenSize.Bottom - 27 - movePlayer[j].drawnRectangle.Height + (movePlayer[j].drawnRectangle.Bottom - movePlayer[j].rectangle.Bottom)));
-            movePlayer[j].setHitBox();
-            //Make sure it doesn't spawn on an object
-            if (mapChoice == 1)
-                riverMap.moveOffRiver(movePlayer[j]);
-            if (mapChoice == 2)
-                alleyWay.moveOffBuilding(movePlayer[j]);
-            if (mapChoice == 3)
-                wallMap.moveOffWall(movePlayer[j]);
-            if (mapChoice == 4)
-                planter.moveOffPlanter(movePlayer[j]);
-        }
-
-        /// <summary>
-        /// Creates round related fields
-        /// </summary>
-        public void createRounds()
-        {
-            int i;
             if (customizeSliders[0].chosenOption > 0)
             {
-                if (customizeSliders[0].chosenOption == (customizeSliders[0].options.Count - 1) && roundNumber == 1)
-                {
-                    oneOfEach = new List<int>(4);
-                    oneOfEach.Add(typeOfGame);
-                    oneOfEach = RandomLess(3, oneOfEach, 4);
-                }
-                scoreButtons[0].choice = 1;
-                scoreButtons[0].selected = false;
-                scoreButtons[1].selected = true;
-                if (totalScoreReset)
-                {
-                    totalScore = new ScoreHolder[playerCount];
-                    for (i = 0; i < playerCount; i++)
-                    {
-                        totalScore[i] = new ScoreHolder();
-                    }
-                }
+                //if we are in classic mode we only reset the round number if there is a reset
+                roundNumber = 1;
             }
-            else
-                scoreButtons[0].selected = true;
-            totalScoreReset = false;
+
+            visableButtons = TitleButtonState.firstButtons;
+            state = GameState.title;
         }
 
-        /// <summary>
-        /// Creates a timer
-        /// </summary>
-        public void createTimer()
+        void startGame()
         {
-            int i = customizeSliders[1].chosenOption;
-            if (i == customizeSliders[1].options.Count - 1)
-                i = rand.Next((customizeSliders[1].options.Count - 1));
-            if (i == 0)
+            firstTimeThrough = false;
+            if (preGameCue.IsPlaying)
             {
-                timeLeft = -1;
-                nightsLeft = 10;
+                preGameCue.Stop(AudioStopOptions.AsAuthored);
             }
-            else if (i > 0)
+            pauseMenu = Content.Load<Texture2D>("Graphics/backgrounds/pauseMenu");
+            createCustomizedLogic();
+            musicLoader();
+            state = GameState.mainGame;
+        }
+        void gameOver()
+        {
+            if (mainMusicCue.IsPlaying)
             {
-                if (typeOfGame == 3)
-                    nightsLeft = i;
-                else
-                    timeLeft = 60 * i;
+                mainMusicCue.Dispose();
+                crowdCue1.Dispose();
+                crowdCue2.Dispose();
+                crowdCue3.Dispose();
+                if (riverCue.IsPlaying)
+                {
+                    riverCue.Dispose();
+                }
             }
+            if (nightTimeCue.IsPlaying || nightTimeCue.IsStopped)
+            {
+                nightTimeCue.Dispose();
+            }
+            if (customizeSliders[0].chosenOption > 0)
+            {
+                roundNumber++;
+            }
+            state = GameState.score;
         }
 
-        /// <summary>
-        /// Amount of non-player units to spawn in round
-        /// </summary>
-        public void createNpcAmmount()
+        protected override void Initialize()
         {
-            if (customizeSliders[4].chosenOption == 0)
-                unitCount = rand.Next(25, 51);
-            if (customizeSliders[4].chosenOption == 1)
-                unitCount = rand.Next(playerCount + playerCount + 1, 16);
-            if (customizeSliders[4].chosenOption == 2)
-                unitCount = rand.Next(15, 25);
-            if (customizeSliders[4].chosenOption == 3)
-                unitCount = rand.Next(25, 40);
-            if (customizeSliders[4].chosenOption == 4)
-                unitCount = rand.Next(45, 60);
-            if (customizeSliders[4].chosenOption == 5)
-                unitCount = rand.Next(80, 96);
-            if (customizeSliders[4].chosenOption == 6)
-                unitCount = rand.Next(playerCount + playerCount + 1, 96);
+            if (firstTimeThrough)
+            {
+                trialGameQuit = false;
+                logoTimer = 10;
+
+                InitGraphicsMode(1280, 720, true);
+                screenSize = new Rectangle(0, 0, graphics.GraphicsDevice.Viewport.Width, graphics.GraphicsDevice.Viewport.Height);
+
+                adjustOverscan = 0;
+                setupScreen();
+                quickPlay = false;
+                bloodOn = true;
+
+                playerCount = 4;
+                playersInGame = new bool[4] { false, false, false, false };
+
+                controllersUsed = new PlayerIndex[4] {PlayerIndex.One, PlayerIndex.Two, PlayerIndex.Three, PlayerIndex.Four};
+                frontButtons = new Button[4];
+                optionsButtons = new Button[3];
+                changeOptionButtons = new Button[3];
+                gameButtons = new Button[3];
+                playerCountButtons = new Button[2];
+                modeButtons = new Button[5];
+                customizeButton = new Button[3];
+                customChoiceButton = new Button[2];
+                GuideHTP = new Texture2D[8];
+                werewolfSkins = new Texture2D[16];
+                pauseButtons = new Button[4];
+                scoreButtons = new Button[2];
+                howToPlaySlider = new Slider[1];
+                customizeSliders = new Slider[8];
+                gameDescriptions = new List<Texture2D> (4);
+                gameDescriptionsOnePlayer = new List<Texture2D>(4);
+                roundNumber = 1;
+                totalScoreReset = true;
+                tics = 60;
+                guideOn = false;
+                phaseOfNight = new List<Texture2D>(5);
+            }
+            pauseControls = false;
+            breakInf = 0;
+            lampPost = new Lamp[rand.Next(1, 5)];
+
+            lengthOfNight = -1;
+            totalDarkness = 0;
+            night = false;
+            titleTimeLeft = 480;
+            createShopkeepers();
+            paused = false;
+            scoreScreenDelay = 30;
+            gameEndScreenDelay = -10;
+
+            backKeySelected = new List<bool>(4);
+            pauseSelected = new List<bool>(4);
+            xSelected = new List<bool>(4);
+            aSelected = new List<bool>(4);
+
+            for (int p = 0; p < 4; p++)
+            {
+                backKeySelected.Add(false);
+                aSelected.Add(false);
+                xSelected.Add(false);
+                pauseSelected.Add(false);
+            }
+
+            base.Initialize();
         }
 
-        /// <summary>
-        /// Loads the music
-        /// </summary>
-        public void musicLoader()
+        protected override void LoadContent()
         {
-            //Reset music queue
-            int j = customizeSliders[3].chosenOption;
-            int randomz;
-            if (j == 0)
+            // Create a new SpriteBatch, which can be used to draw textures.
+            spriteBatch = new SpriteBatch(GraphicsDevice);
+            if (firstTimeThrough)
             {
-                if (typeOfGame == 0 || typeOfGame == 2 || typeOfGame == 3)
-                {
-                    randomz = rand.Next(5);
-                    if (typeOfGame != 2)
-                    {
-                        if (randomz == 0)
-                            mainMusicCue = gameSounds.GetCue("Arcadia");
-                        else
-                            mainMusicCue = gameSounds.GetCue("spring_winds");
-                    }
-                    else
-                    {
-                        if (randomz == 1)
-                            mainMusicCue = gameSounds.GetCue("Dama_May");
-                        else if (randomz == 2)
-                            mainMusicCue = gameSounds.GetCue("The_Pyre");
-                        else if (randomz == 3)
-                            mainMusicCue = gameSounds.GetCue("Impending_Boom");
-                        else
-                            mainMusicCue = gameSounds.GetCue("The_Descent");
-                    }
-                }
-                else if (typeOfGame == 1)
-                {
-                    randomz = rand.Next(3);
-                    if (randomz == 0)
-                        mainMusicCue = gameSounds.GetCue("Folk_Round");
-                    else if (randomz == 1)
-                        mainMusicCue = gameSounds.GetCue("oriental_drift");
-                    else
-                        mainMusicCue = gameSounds.GetCue("spring_winds");
-                }
-            }
-            if (j == 11)
-                j = rand.Next(1, 11);
-            if (j == 1)
-                mainMusicCue = gameSounds.GetCue("Arcadia");
-            if (j == 2)
-                mainMusicCue = gameSounds.GetCue("Dama_May");
-            if (j == 3)
-                mainMusicCue = gameSounds.GetCue("Impending_Boom");
-            if (j == 4)
-                mainMusicCue = gameSounds.GetCue("The_Pyre");
-            if (j == 5)
-                mainMusicCue = gameSounds.GetCue("The_Descent");
-            if (j == 6)
-                mainMusicCue = gameSounds.GetCue("Folk_Round");
-            if (j == 7)
-                mainMusicCue = gameSounds.GetCue("oriental_drift");
-            if (j == 8)
-                mainMusicCue = gameSounds.GetCue("spring_winds");
-            if (j == 9)
-                mainMusicCue = gameSounds.GetCue("Mysterium Stealther");
-            if (j == 10)
-                mainMusicCue = gameSounds.GetCue("Death_of_Kings");
-        }
-
-        /// <summary>
-        /// Creates items
-        /// </summary>
-        public void createItems()
-        {
-            int s = customizeSliders[6].chosenOption;
-            if (customizeSliders[6].chosenOption == (customizeSliders[6].options.Count - 1))
-                s = rand.Next(5);
-            fogs = new Item(true, s, rand, (Rectangle)screenSize,mapChoice, adjustOverscan, skinCount);
-            for (int i = 0; i < s; i++)
-            {
-                int k = rand.Next(2);
-                if (k == 0)
-                    fogs.appearance.Add(Content.Load<Texture2D>("Graphics/Fog"));
-                else
-                    fogs.appearance.Add(fog1);
-            }
-            int g = customizeSliders[7].chosenOption;
-            if (customizeSliders[7].chosenOption == (customizeSliders[7].options.Count - 1))
-                g = rand.Next(5);
-            costumeShops = new Item(false, g, rand, screenSize, mapChoice, adjustOverscan, skinCount);
-            for (int i = 0; i < g; i++){
-                costumeShops.appearance.Add(Content.Load<Texture2D>("Graphics/costumeCart"));
-                if (mapChoice == 0 || mapChoice == 1)//plain maps
-                {
-                    if (typeOfGame == 0)
-                    {
-                        for (int j = 0; j < 4; j++)
-                        {
-                            while (UnitColision(costumeShops.location[i], shopkeepers[j].rectangle))
-                            {
-                                costumeShops.placeShops(screenSize, rand, false, i, mapChoice, adjustOverscan);
-                            }
-                        }
-                    }
-                    else if (typeOfGame == 3)
-                    {
-                        for (int j = 0; j < lampPost.Length; j++)
-                        {
-                            while (UnitColision(costumeShops.location[i], lampPost[j].location))
-                            {
-                                costumeShops.placeShops(screenSize, rand, false, i, mapChoice, adjustOverscan);
-                            }
-                        }
-                    }
-                }
-                else //balcony maps avoid the balcony and doorways
-                {
-                    if (typeOfGame == 0)
-                    {
-                        for (int j = 0; j < 4; j++)
-                        {
-                            while (UnitColision(costumeShops.location[i], shopkeepers[j].rectangle)
-                                || mapChoice == 2 && alleyWay.moveCostumeShops(costumeShops.hitBox[i])
-                                || mapChoice == 3 && wallMap.moveCostumeShops(costumeShops.hitBox[i])
-                                || mapChoice == 4 && planter.moveCostumeShops(costumeShops.hitBox[i]))
-                            {
-                                costumeShops.placeShops(screenSize, rand, false, i, mapChoice,adjustOverscan);
-                            }
-                        }
-                    }
-                    else if (typeOfGame == 3)
-                    {
-                        for (int j = 0; j < lampPost.Length; j++)
-                        {
-                            while (UnitColision(costumeShops.location[i], lampPost[j].location)
-                                || mapChoice == 2 && alleyWay.moveCostumeShops(costumeShops.hitBox[i])
-                                || mapChoice == 3 && wallMap.moveCostumeShops(costumeShops.hitBox[i])
-                                || mapChoice == 4 && planter.moveCostumeShops(costumeShops.hitBox[i]))
-                            {
-                                costumeShops.placeShops(screenSize, rand, false, i, mapChoice, adjustOverscan);
-                            }
-                        }
-                    }
-                    else
-                    {
-                        while (mapChoice == 2 && alleyWay.moveCostumeShops(costumeShops.hitBox[i])
-                            || mapChoice == 3 && wallMap.moveCostumeShops(costumeShops.hitBox[i])
-                            || mapChoice == 4 && planter.moveCostumeShops(costumeShops.hitBox[i]))
-                        {
-                            costumeShops.placeShops(screenSize, rand, false, i, mapChoice, adjustOverscan);
-                        }
-                    }
-                }
-            }
-            costumeShops.stacked();
-        }
-
-        /// <summary>
-        /// The rules used to determine what controller does
-        /// </summary>
-        public void playerRules(int unitNumber, PlayerIndex player, bool pausePressed, bool xPressed, bool aPressed)
-        {
-            int i;
-
-            GamePadState state = GamePad.GetState(player);
-            if (state.IsConnected)
-            {
-                if (!paused)
-                //Game can't get paused if another controller paused the game
-                {
-                    for (i = 0; i < 4; i++) //nobody is paused presumably
-                    {
-                        playerPaused[i] = false;
-                    }
-                    whichPlayerPaused = -1;
-                }
-
-                //When a player dies it vibrates a little
-                if (vibrationDeath[unitNumber] > 0 && movePlayer[unitNumber].dead)
-                {
-                    GamePad.SetVibration(player, .5f, .8f);
-                    vibrationDeath[unitNumber]--;
-                }
-                else
-                    GamePad.SetVibration(player, 0, 0);
-                PlayerControls(unitNumber, player, pausePressed, xPressed, aPressed);
+                firstTimeLoader();
+                background = Content.Load<Texture2D>("Graphics/backgrounds/studioScreen");
             }
             else
             {
-                state = GamePad.GetState(player);
-                if (!state.IsConnected)
-                {
-                    playerPaused[unitNumber] = paused = true;
-                    whichPlayerPaused = unitNumber;
-                    updatePauseGame();
-                }
+                background = Content.Load<Texture2D>("Graphics/backgrounds/title");
             }
+            loadButtons();
+            preGameCue = gameSounds.GetCue("Mysterium Stealther");
+            scoreScreenMusicCue = gameSounds.GetCue("Death_of_Kings");
+            crowdCue1 = gameSounds.GetCue("crowdOutside1");
+            crowdCue2 = gameSounds.GetCue("crowdOutside2");
+            crowdCue3 = gameSounds.GetCue("crowdOutside3");
+            riverCue = gameSounds.GetCue("river");
+            nightTimeCue = gameSounds.GetCue("NightTimeSounds");
+        }
+
+        public void firstTimeLoader()
+        {
+            fontGame = Content.Load<SpriteFont>("Fonts/Ariel");
+            fontCredits = Content.Load<SpriteFont>("Fonts/Andy");
+            fontTitle = Content.Load<SpriteFont>("Fonts/Title");
+
+            audio = new AudioEngine("Content/Audio/gameSounds.xgs");
+            waves = new WaveBank(audio, "Content/Audio/Wave Bank.xwb");
+            gameSounds = new SoundBank(audio, "Content/Audio/Game.xsb");
+
+            daggerR = Content.Load<Texture2D>("Graphics/throwingDagger/DaggerRight");
+            daggerL = Content.Load<Texture2D>("Graphics/throwingDagger/DaggerLeft");
+        }
+
+        public void loadInStudio()
+        {
+            Components.Add(new GamerServicesComponent(this));
+
+            //loadin all the backgrounds and such
+            border = Content.Load<Texture2D>("Graphics/backgrounds/borderRegion");
+            festivalAlley = Content.Load<Texture2D>("Graphics/backgrounds/Decorations");
+
+            //load in all of the outfits
+            Outfits = new Texture2D[skinCount, 48];
+            loadNinja();
+            loadKnight();
+            loadKing();
+            loadPeasant();
+            loadNoble();
+            loadBandit();
+
+
+            knightCrouch = new Texture2D[12];
+            loadKnightCrouch();
+
+            creditScreen = Content.Load<Texture2D>("Graphics/backgrounds/credits");
+            credits = Content.Load<Texture2D>("Graphics/descriptions/Credits");
+            loadwereWolf();
+            //order of rings from inner most (potentional full moon) to last outter region
+
+            phaseOfNight.Add(Content.Load<Texture2D>("Graphics/Werewolf/nightStage1"));
+            phaseOfNight.Add(Content.Load<Texture2D>("Graphics/Werewolf/nightStage2"));
+            phaseOfNight.Add(Content.Load<Texture2D>("Graphics/Werewolf/nightStage3"));
+            phaseOfNight.Add(Content.Load<Texture2D>("Graphics/Werewolf/LitNight"));
+            phaseOfNight.Add(Content.Load<Texture2D>("Graphics/Werewolf/pitchBlack"));
+
+            planterTrees = Content.Load<Texture2D>("Graphics/backgrounds/darkPlanterTrees");
+
+            fog1 = Content.Load<Texture2D>("Graphics/Fog1");
+            blood = Content.Load<Texture2D>("Graphics/blood");
+            //shopkeeper
+
+            shopkeeperOutfits = new List<Texture2D>();
+            shopkeeperOutfits.Add(Content.Load<Texture2D>("Graphics/shopkeepers/shop1"));
+
+            shopkeeperOutfits.Add(Content.Load<Texture2D>("Graphics/shopkeepers/shop2"));
+
+            shopkeeperOutfits.Add(Content.Load<Texture2D>("Graphics/shopkeepers/shop3"));
+
+            shopkeeperOutfits.Add(Content.Load<Texture2D>("Graphics/shopkeepers/shop4"));
+
+            shopkeeperOutfits.Add(Content.Load<Texture2D>("Graphics/shopkeepers/shop1T"));
+
+            shopkeeperOutfits.Add(Content.Load<Texture2D>("Graphics/shopkeepers/shop2T"));
+
+            shopkeeperOutfits.Add(Content.Load<Texture2D>("Graphics/shopkeepers/shop3T"));
+
+            shopkeeperOutfits.Add(Content.Load<Texture2D>("Graphics/shopkeepers/shop4T"));
+
+            gameDescriptions.Add(Content.Load<Texture2D>("Graphics/descriptions/MurderousMarket"));
+            gameDescriptions.Add(Content.Load<Texture2D>("Graphics/descriptions/FestivalOfSlaughter"));
+            gameDescriptions.Add(Content.Load<Texture2D>("Graphics/descriptions/BlackPlagueDay"));
+            gameDescriptions.Add(Content.Load<Texture2D>("Graphics/descriptions/NightsOfDarkness"));
+
+            gameDescriptionsOnePlayer.Add(Content.Load<Texture2D>("Graphics/descriptions/MurderousMarket1p"));
+            gameDescriptionsOnePlayer.Add(Content.Load<Texture2D>("Graphics/descriptions/FestivalOfSlaughter1p"));
+            gameDescriptionsOnePlayer.Add(Content.Load<Texture2D>("Graphics/descriptions/BlackPlagueDay1p"));
+            gameDescriptionsOnePlayer.Add(Content.Load<Texture2D>("Graphics/descriptions/NightsOfDarkness1p"));
+
+            loadHowToPlayScreens();
+            loadCustomizePage();
+
+            howToPlaySlider[0] = new Slider(new List<String>(), gameSounds, fontGame,
+            Content.Load<Texture2D>("Graphics/leftBracket"),
+            Content.Load<Texture2D>("Graphics/rightBracket"),
+            frontButtons[0].unselectedColor, frontButtons[0].selectedColor, frontButtons[0].backgroundColor, screenSize.Bottom - 120);
+            howToPlaySlider[0].options.Add("Controls");
+            howToPlaySlider[0].options.Add("Basics");
+            howToPlaySlider[0].options.Add("Murderous Market");
+            howToPlaySlider[0].options.Add("Festival of Slaughter");
+            howToPlaySlider[0].options.Add("Black Plague Day");
+            howToPlaySlider[0].options.Add("Nights of Darkness");
+            howToPlaySlider[0].options.Add("Single player");
+            howToPlaySlider[0].options.Add("Customizable Options");
+            howToPlaySlider[0].name = "How to Play";
+            howToPlaySlider[0].selected = true;
+            howToPlaySlider[0].sliderChoice = 0;
+            background = Content.Load<Texture2D>("Graphics/backgrounds/title");
+        }
+
+        private void loadNinja()
+        {
+            //upright no knife next to head
+            Outfits[0, 0] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaULN");
+            Outfits[0, 1] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaURN");
+            Outfits[0, 2] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaUSN");
+            //upright knife next head
+            Outfits[0, 3] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaULI");
+            Outfits[0, 4] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaURI");
+            Outfits[0, 5] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaUSI");
+            Outfits[0, 6] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaULP");
+            Outfits[0, 7] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaURP");
+            Outfits[0, 9] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaR1N");
+            Outfits[0, 10] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaR2N");
+            Outfits[0, 11] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaR3N");
+            Outfits[0, 12] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaR4N");
+            Outfits[0, 13] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaRSN");
+            Outfits[0, 14] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaR1I");
+            Outfits[0, 15] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaR2I");
+            Outfits[0, 16] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaR3I");
+            Outfits[0, 17] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaR4I");
+            Outfits[0, 18] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaRSI");
+            Outfits[0, 19] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaR1P");
+            Outfits[0, 20] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaR2P");
+            Outfits[0, 21] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaR3P");
+            Outfits[0, 22] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaR4P");
+            Outfits[0, 24] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaDLN");
+            Outfits[0, 25] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaDRN");
+            Outfits[0, 26] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaDSN");
+            Outfits[0, 27] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaDLI");
+            Outfits[0, 28] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaDRI");
+            Outfits[0, 29] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaDSI");
+            Outfits[0, 30] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaDLP");
+            Outfits[0, 31] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaDRP");
+
+            Outfits[0, 33] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaL1N");
+            Outfits[0, 34] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaL2N");
+            Outfits[0, 35] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaL3N");
+            Outfits[0, 36] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaL4N");
+            Outfits[0, 37] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaLSN");
+            Outfits[0, 38] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaL1I");
+            Outfits[0, 39] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaL2I");
+            Outfits[0, 40] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaL3I");
+            Outfits[0, 41] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaL4I");
+            Outfits[0, 42] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaLSI");
+            Outfits[0, 43] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaL1P");
+            Outfits[0, 44] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaL2P");
+            Outfits[0, 45] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaL3P");
+            Outfits[0, 46] = Content.Load<Texture2D>("Graphics/Characters/Ninja/NinjaL4P");
         }
     }
 }
