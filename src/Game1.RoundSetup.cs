@@ -73,9 +73,9 @@ namespace Murderous_Market
             for (int i = 0; i < unitCount; i++)
             {
                 if (i < playerCount)
-                    movePlayer[i] = new Person((Rectangle)screenSize, rand, true);
+                    movePlayer[i] = new Person(screenSize, rand, true);
                 else
-                    movePlayer[i] = new Person((Rectangle)screenSize, rand, false);
+                    movePlayer[i] = new Person(screenSize, rand, false);
                 movePlayer[i].setOutfit(randomizeOutfits[i], Outfits, true);
                 //Moving the people/items/daggers off the texture that contains the river
                 if (mapChoice == 1)
@@ -111,7 +111,7 @@ namespace Murderous_Market
                 if(playerCount > 1)
                     guardCount = ((int)((unitCount - playerCount)/7.5))+1; //More players can easily overpower guard
                 else
-                    guardCount = ((int)(unitCount - playerCount) / 4) + 1;
+                    guardCount = ((unitCount - playerCount) / 4) + 1;
                 for (int i = playerCount; i < playerCount + guardCount; i++)
                 {
                     movePlayer[i].guard = true;
@@ -312,7 +312,7 @@ namespace Murderous_Market
             movePlayer[j].drawnRectangle.X = rand.Next(screenSize.X - (movePlayer[j].rectangle.X - movePlayer[j].drawnRectangle.X),
                     screenSize.Right - movePlayer[j].drawnRectangle.Width + (movePlayer[j].rectangle.X - movePlayer[j].drawnRectangle.X));
             movePlayer[j].drawnRectangle.Y = rand.Next((screenSize.Y + borderRegion) - (movePlayer[j].rectangle.Y - movePlayer[j].drawnRectangle.Y),
-                    (movePlayer[j].drawnRectangle.Y = screenSize.Bottom - 27 - movePlayer[j].drawnRectangle.Height + (movePlayer[j].drawnRectangle.Bottom - movePlayer[j].rectangle.Bottom)));
+                    screenSize.Bottom - borderRegion - movePlayer[j].drawnRectangle.Height + (movePlayer[j].drawnRectangle.Bottom - movePlayer[j].rectangle.Bottom));
             movePlayer[j].setHitBox();
             //Make sure it doesn't spawn on an object
             if (mapChoice == 1)
@@ -406,26 +406,26 @@ namespace Murderous_Market
         {
             //Reset music queue
             int j = customizeSliders[3].chosenOption;
-            int randomz;
+            int randomSong;
             if (j == 0)
             {
                 if (typeOfGame == 0 || typeOfGame == 2 || typeOfGame == 3)
                 {
-                    randomz = rand.Next(5);
+                    randomSong = rand.Next(5);
                     if (typeOfGame != 2)
                     {
-                        if (randomz == 0)
+                        if (randomSong == 0)
                             mainMusicCue = gameSounds.GetCue("Arcadia");
                         else
                             mainMusicCue = gameSounds.GetCue("spring_winds");
                     }
                     else
                     {
-                        if (randomz == 1)
+                        if (randomSong == 1)
                             mainMusicCue = gameSounds.GetCue("Dama_May");
-                        else if (randomz == 2)
+                        else if (randomSong == 2)
                             mainMusicCue = gameSounds.GetCue("The_Pyre");
-                        else if (randomz == 3)
+                        else if (randomSong == 3)
                             mainMusicCue = gameSounds.GetCue("Impending_Boom");
                         else
                             mainMusicCue = gameSounds.GetCue("The_Descent");
@@ -433,10 +433,10 @@ namespace Murderous_Market
                 }
                 else if (typeOfGame == 1)
                 {
-                    randomz = rand.Next(3);
-                    if (randomz == 0)
+                    randomSong = rand.Next(3);
+                    if (randomSong == 0)
                         mainMusicCue = gameSounds.GetCue("Folk_Round");
-                    else if (randomz == 1)
+                    else if (randomSong == 1)
                         mainMusicCue = gameSounds.GetCue("oriental_drift");
                     else
                         mainMusicCue = gameSounds.GetCue("spring_winds");
@@ -471,11 +471,11 @@ namespace Murderous_Market
         /// </summary>
         public void createItems()
         {
-            int s = customizeSliders[6].chosenOption;
+            int fogCount = customizeSliders[6].chosenOption;
             if (customizeSliders[6].chosenOption == (customizeSliders[6].options.Count - 1))
-                s = rand.Next(5);
-            fogs = new Item(true, s, rand, (Rectangle)screenSize,mapChoice, adjustOverscan, skinCount);
-            for (int i = 0; i < s; i++)
+                fogCount = rand.Next(5);
+            fogs = new Item(true, fogCount, rand, screenSize,mapChoice, adjustOverscan, skinCount);
+            for (int i = 0; i < fogCount; i++)
             {
                 int k = rand.Next(2);
                 if (k == 0)
@@ -483,11 +483,11 @@ namespace Murderous_Market
                 else
                     fogs.appearance.Add(fog1);
             }
-            int g = customizeSliders[7].chosenOption;
+            int shopCount = customizeSliders[7].chosenOption;
             if (customizeSliders[7].chosenOption == (customizeSliders[7].options.Count - 1))
-                g = rand.Next(5);
-            costumeShops = new Item(false, g, rand, screenSize, mapChoice, adjustOverscan, skinCount);
-            for (int i = 0; i < g; i++){
+                shopCount = rand.Next(5);
+            costumeShops = new Item(false, shopCount, rand, screenSize, mapChoice, adjustOverscan, skinCount);
+            for (int i = 0; i < shopCount; i++){
                 costumeShops.appearance.Add(Content.Load<Texture2D>("Graphics/costumeCart"));
                 if (mapChoice == 0 || mapChoice == 1)//plain maps
                 {

@@ -191,11 +191,11 @@ namespace Murderous_Market
 
             if (gTag != null)
             {
-                drawText(gTag + " won " + totalScore[i].roundsWon + " round" + st + ", and got " + totalScore[i].score + endTag, new Color(220, 20, 60, 255), (int)(screenSize.Right / 6), yPos, 2, fontCredits, new Color(139, 0, 0, 255));
+                drawText(gTag + " won " + totalScore[i].roundsWon + " round" + st + ", and got " + totalScore[i].score + endTag, new Color(220, 20, 60, 255), screenSize.Right / 6, yPos, 2, fontCredits, new Color(139, 0, 0, 255));
             }
             else
             {
-                drawText("Player " + (i + 1) + " won " + totalScore[i].roundsWon + " round" + st + ", and got " + totalScore[i].score + endTag, new Color(220, 20, 60, 255), (int)(screenSize.Right / 6), yPos, 2, fontCredits, new Color(139, 0, 0, 255));
+                drawText("Player " + (i + 1) + " won " + totalScore[i].roundsWon + " round" + st + ", and got " + totalScore[i].score + endTag, new Color(220, 20, 60, 255), screenSize.Right / 6, yPos, 2, fontCredits, new Color(139, 0, 0, 255));
             }
 
             for (int j = 0; j < playerCount; j++)

@@ -17,9 +17,9 @@ namespace Murderous_Market
             this.overscan = overscan;
             int a = overscan/3;
             firstWallBox = new Rectangle(screenSize.X, screenSize.Y + 330 + overscan, 285 + overscan / 4, 25);
-            secondWallBox = new Rectangle(screenSize.X + 448 + a, screenSize.Y + 339 + (int)((float)overscan*1.06), 32 + overscan / 10, 250 + overscan/2);
-            thirdWallBox = new Rectangle(screenSize.X + 718 + (int)((float)overscan/1.6), screenSize.Y + 27, 33+overscan/10, 280 + overscan);
-            fourthWallBox = new Rectangle(screenSize.X + 1020 + (int)((float)overscan/1.4), screenSize.Y + 202 + overscan / 2, 34 + overscan / 11, 327 + (int)((float)overscan / .8));
+            secondWallBox = new Rectangle(screenSize.X + 448 + a, screenSize.Y + 339 + (int)(overscan*1.06), 32 + overscan / 10, 250 + overscan/2);
+            thirdWallBox = new Rectangle(screenSize.X + 718 + (int)(overscan/1.6), screenSize.Y + 27, 33+overscan/10, 280 + overscan);
+            fourthWallBox = new Rectangle(screenSize.X + 1020 + (int)(overscan/1.4), screenSize.Y + 202 + overscan / 2, 34 + overscan / 11, 327 + (int)(overscan / .8));
         }
         public void moveOffWall(Person man)
         {
