@@ -24,7 +24,7 @@ public class GameModeTests
     }
 
     [Fact]
-    public void J8_murderousMarketShopkeeperTalksAndAStabKillsTheOtherPlayerAndEndsTheRound()
+    public void murderousMarketShopkeeperTalksAndAStabKillsTheOtherPlayerAndEndsTheRound()
     {
         List<string> steps = Play.toRound(2, 0);
         int start = Play.at(steps);
@@ -64,7 +64,7 @@ public class GameModeTests
     }
 
     [Fact]
-    public void J9_festivalDaggerKillsIsPickedUpAndAGuardSeizesTheMurderer()
+    public void festivalDaggerKillsIsPickedUpAndAGuardSeizesTheMurderer()
     {
         List<string> steps = Play.toRound(1, 1, 0, 0);
         int start = Play.at(steps);
@@ -110,7 +110,7 @@ public class GameModeTests
     }
 
     [Fact]
-    public void J10_blackPlagueStabbedBearerScoresAndTheInfectedPlayerEndsTheDay()
+    public void blackPlagueStabbedBearerScoresAndTheInfectedPlayerEndsTheDay()
     {
         List<string> steps = Play.toRound(1, 2);
         int start = Play.at(steps);
@@ -144,7 +144,7 @@ public class GameModeTests
     }
 
     [Fact]
-    public void J11_nightsOfDarknessLampBrokenNightFallsLightSlowsTheWerewolfAndHeKills()
+    public void nightsOfDarknessLampBrokenNightFallsLightSlowsTheWerewolfAndHeKills()
     {
         List<string> steps = Play.toRound(2, 3);
         int start = Play.at(steps);
@@ -216,7 +216,7 @@ public class GameModeTests
     [InlineData(2, "alleyWay", "midBuildingBox")]
     [InlineData(3, "wallMap", "firstWallBox")]
     [InlineData(4, "planter", "leftPlanterBox")]
-    public void J12_thePlayerWalksUpToEachMapsObstacleAndStops(int map, string field, string boxName)
+    public void thePlayerWalksUpToEachMapsObstacleAndStops(int map, string field, string boxName)
     {
         List<string> steps = Play.toRound(1, 0, map, 0);
         int start = Play.at(steps);
@@ -245,7 +245,7 @@ public class GameModeTests
     }
 
     [Fact]
-    public void J13_aCostumeShopChangesTheOutfitAndYUsesItsPowerWhichRecharges()
+    public void aCostumeShopChangesTheOutfitAndYUsesItsPowerWhichRecharges()
     {
         List<string> steps = Play.toRound(2, 0, 0, 1);
         int start = Play.at(steps);

@@ -6,7 +6,7 @@ using Xunit;
 public class MenuTests
 {
     [Fact]
-    public void J1_studioScreenThenTitleMenuAndTheStickMovesTheSelection()
+    public void studioScreenThenTitleMenuAndTheStickMovesTheSelection()
     {
         List<string> states = new List<string>();
         int choiceAfterStick = -1;
@@ -23,7 +23,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J2_creditsThenBackToTheTitle()
+    public void creditsThenBackToTheTitle()
     {
         string creditsAt50 = null;
         Game1 game = Play.run(1, "20 press 1 DPadDown 2\n40 press 1 DPadDown 2\n50 press 1 A\n70 press 1 B\n90 end", (g, f) =>
@@ -36,7 +36,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J3_howToPlayPagesPickedWithTheSliderThenBack()
+    public void howToPlayPagesPickedWithTheSliderThenBack()
     {
         int page = -1;
         string screen = null;
@@ -55,7 +55,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J4_displaySizeGrowsAndRestoresBloodTurnsOffAndTheMenusMove()
+    public void displaySizeGrowsAndRestoresBloodTurnsOffAndTheMenusMove()
     {
         int grown = 0, restored = -1, screenXGrown = 0, screenXRestored = 0;
         // Options, Options, right bumper 5 frames, A restores, right bumper again, Blood, Back
@@ -84,7 +84,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J5_xJoinsAndLeavesAndContinueTakesTheJoinedPads()
+    public void xJoinsAndLeavesAndContinueTakesTheJoinedPads()
     {
         bool enoughBeforeJoin = true;
         string screenBeforeJoin = null;
@@ -105,7 +105,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J6_quickplayIsBuyGameInTrialAndStartsARandomModeWhenPaid()
+    public void quickplayIsBuyGameInTrialAndStartsARandomModeWhenPaid()
     {
         string script = Play.steps(Play.toModes(1).GetRange(0, 3), "down", "A") + "140 end";
         Game1 trial = Play.run(1, script);
@@ -124,7 +124,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J7_modeAndCustomizeSlidersLockedInTrialAndUsedByTheRoundWhenPaid()
+    public void modeAndCustomizeSlidersLockedInTrialAndUsedByTheRoundWhenPaid()
     {
         // Festival of Slaughter, Customize, down twice to Map (Random), left three times, down to Accept, A, up to Play, A
         List<string> steps = Play.toModes(1);

@@ -16,7 +16,7 @@ public class ScreenTests
     }
 
     [Fact]
-    public void J14_pauseMenuControlsResumeQuitToMenuAndQuitGame()
+    public void pauseMenuControlsResumeQuitToMenuAndQuitGame()
     {
         List<string> steps = Play.toRound(1, 0);
         int start = Play.at(steps);
@@ -51,7 +51,7 @@ public class ScreenTests
     }
 
     [Fact]
-    public void J14_aLostPadPausesTheRound()
+    public void aLostPadPausesTheRound()
     {
         List<string> steps = Play.toRound(2, 0);
         int start = Play.at(steps);
@@ -64,7 +64,7 @@ public class ScreenTests
     }
 
     [Fact]
-    public void J15_J16_roundsCarryTotalsToTheFinalScores()
+    public void roundsCarryTotalsToTheFinalScores()
     {
         // two players; Customize: Rounds "2"; Accept; Play
         List<string> steps = Play.toModes(2);
@@ -106,11 +106,11 @@ public class ScreenTests
         Assert.Equal(1, Play.get<int>(totals[0], "roundsWon"));
         Assert.Equal(1, Play.get<int>(totals[1], "roundsWon"));
         Assert.Equal(new[] { false, true }, winners);
-        Assert.Equal("title", Play.text(game, "state")); //J16: A returns to the title
+        Assert.Equal("title", Play.text(game, "state")); //A returns to the title
     }
 
     [Fact]
-    public void J15_trialHasOneRoundAndMainMenuReturnsToTheTitle()
+    public void trialHasOneRoundAndMainMenuReturnsToTheTitle()
     {
         List<string> steps = Play.toRound(1, 0);
         int start = Play.at(steps);
@@ -133,7 +133,7 @@ public class ScreenTests
     }
 
     [Fact]
-    public void J17_quitGameFromTheTitleLeaves()
+    public void quitGameFromTheTitleLeaves()
     {
         int lastFrame = 0;
         Play.run(1, Play.steps(30, "down", "down", "down", "A") + "300 end", (g, f) => lastFrame = f);
@@ -141,7 +141,7 @@ public class ScreenTests
     }
 
     [Fact]
-    public void J18_everyCueTheCodeNamesIsFoundAndTheRoundMusicPlays()
+    public void everyCueTheCodeNamesIsFoundAndTheRoundMusicPlays()
     {
         string src = Path.Combine(Play.root(), "src");
         HashSet<string> names = new HashSet<string>();
