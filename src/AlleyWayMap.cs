@@ -114,7 +114,7 @@ namespace Murderous_Market
             }
             if (inBox(man.rectangle, rightWallBox, false))
             {//wallbox to the right right building
-                if (man.rectangle.Bottom < rightBuildingBox.Y && man.rectangle.Y > rightBuildingBox.Bottom)
+                if (man.rectangle.Bottom < rightBuildingBox.Y || man.rectangle.Y > rightBuildingBox.Bottom)
                 {
                     man.drawnRectangle.X = man.drawnRectangle.X - man.rectangle.Width - rightWallBox.Width;
                 }

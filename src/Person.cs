@@ -264,7 +264,7 @@ namespace Murderous_Market
             {
                 if (edgeOfMap)
                 {
-                    drawnRectangle.X = screenSize.Right - drawnRectangle.Width + (rectangle.X - drawnRectangle.X) - 2;
+                    drawnRectangle.X = screenSize.Right - drawnRectangle.Width + (drawnRectangle.Right - rectangle.Right) - 2;
                 }
                 else
                 {
@@ -894,7 +894,7 @@ namespace Murderous_Market
                         time_remaining = 240;
                         all[i].freePlayer = 250;
                     }
-                    if ((time_remaining <= 1 && all[i].held && holdingWho > -1) || dead)
+                    if ((time_remaining <= 1 || dead) && all[i].held && holdingWho == i)
                     {
                         isAgressive = all[i].held = false;
                         holdingWho = -1;

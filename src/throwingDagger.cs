@@ -155,7 +155,7 @@ namespace Murderous_Market
                 {
                     if (planter.inBox(position, planter.leftPlanterBox, true) || planter.inBox(position, planter.rightPlanterBox, true)) //hits a planter
                     {
-                        daggerStopped(thrownDagger, playerCount, mapChoice, riverMap, planter);
+                        keepSpinning = false;
                     }
                 }
 
@@ -288,6 +288,7 @@ namespace Murderous_Market
                         { //if the player was within the dagger location
                             onGround = false;
                             dagger[i].daggersLeft++;
+                            break;
                         }
                     }
                 }

@@ -48,6 +48,12 @@ public class PartRuleTests
         player.edgeDetect(screen, 27);
         player.setHitBox();
         Assert.Equal(screen.X, player.rectangle.X);
+        player = person(true, 0, Point.Zero);
+        player.direction = player.oldDirection = 2; //facing right, the body is off the picture's centre
+        Play.moveTo(player, new Point(screen.Right + 20, 400));
+        player.edgeDetect(screen, 27);
+        player.setHitBox();
+        Assert.Equal(screen.Right - 2, player.rectangle.Right);
 
         npc = person(false, 0, new Point(screen.X - 20, 400));
         npc.direction = 6;
@@ -97,19 +103,29 @@ public class PartRuleTests
     }
 
     [Fact]
-    public void aGuardHoldsAPlayerUntilHisTimeRunsOut()
+    public void aGuardHoldsAPlayerUntilHisTimeRunsOutOrHeDies()
     {
+        Person knight = person(true, 1, new Point(100, 100));
+        knight.activatePower(false); //held by his own power, not by the guard
         Person player = person(true, 0, new Point(400, 400));
         Person guard = person(false, 1, new Point(410, 400));
+        Person[] all = { knight, player, guard };
         guard.guard = guard.isAgressive = true;
-        guard.guardHolding(new[] { player, guard }, 1);
+        guard.guardHolding(all, 2);
         Assert.True(player.held);
-        Assert.Equal(0, guard.holdingWho);
+        Assert.Equal(1, guard.holdingWho);
         Assert.Equal(240, guard.time_remaining);
         guard.time_remaining = 1;
-        guard.guardHolding(new[] { player, guard }, 1);
+        guard.guardHolding(all, 2);
         Assert.False(player.held);
+        Assert.True(knight.held);
         Assert.Equal(-1, guard.holdingWho);
+        guard.isAgressive = true;
+        guard.guardHolding(all, 2);
+        guard.dead = true;
+        guard.guardHolding(all, 2);
+        Assert.False(player.held);
+        Assert.True(knight.held);
     }
 
     [Fact]
@@ -247,6 +263,20 @@ public class PartRuleTests
         d[1].playerPickup(new[] { picker }, 1, d);
         Assert.False(d[1].onGround);
         Assert.Equal(1, d[0].daggersLeft);
+        d[2].playerPickup(new[] { picker, person(true, 0, d[2].position.Center) }, 2, d); //two players over one dagger: one takes it
+        Assert.Equal(2, d[0].daggersLeft);
+        Assert.Equal(0, d[1].daggersLeft);
+
+        DarkPlanter planter = new DarkPlanter(screen, 0);
+        d[0].ThrowThatDagger(thrower);
+        Rectangle inPlanter = new Rectangle(planter.leftPlanterBox.Center.X, planter.leftPlanterBox.Center.Y, 10, 24);
+        d[0].position = inPlanter;
+        batch.Begin();
+        d[0].drawThrowDagger(batch, d, 1, false, 4, null, null, planter);
+        batch.End();
+        Assert.False(d[0].thrown);
+        Assert.Equal(inPlanter, d[0].position); //stops where it hit the planter
+        Assert.Equal(0, d[0].distanceGone); //the next throw flies its full way
     }
 
     [Fact]
