@@ -164,7 +164,7 @@ namespace Murderous_Market
                     shadow.X += 1;
                     shadow.Y += 1;
                 }
-                spriteBatch.DrawString(font, "turn on controller", shadow, backgroundColor);
+                spriteBatch.DrawString(font, "turn on controller", shadow, Color.Red);
             }
         }
     }

@@ -228,7 +228,10 @@ namespace Murderous_Market
                     return deadPlayer(rand.Next(playerCount), talkingMurderer);
             }
             else
+            {
+                breakInf = 0;
                 return murdererChosen;
+            }
         }
 
         public List<int> RandomLess(int timesNeeded, List<int> previousChoices, int highestNumber)//creates a number of semi random numbers based on four requirements, times needed, a list to initialize it, the hightest number?
@@ -385,7 +388,7 @@ namespace Murderous_Market
                     timeLeftText = " before you were eaten as well.";
                 if (countDead == 1)
                     singularOrNot3 = " villager was eaten";
-                this.drawText(countDead + singularOrNot3 + timeLeftText, Color.Crimson, this.screenSize.Right / 7, 210, 2, this.fontCredits, Color.DarkRed);
+                this.drawText(countDead + singularOrNot3 + timeLeftText, Color.Crimson, this.screenSize.Right / 7, this.screenSize.Top + 210, 2, this.fontCredits, Color.DarkRed);
             }
         }
         private void PostPlayerScore(int i, int yPos, Vector2 left, string playerName)

@@ -124,7 +124,7 @@ namespace Murderous_Market {
                 if (movePlayer[i].infected != true || movePlayer[i].dead == true) {
                     numberHealthy++;
                 }
-                if (numberHealthy == unitCount) {
+                if (numberHealthy == unitCount && numberPlagued != playerCount) {
                     blackPlagueWins = 0;
                     if (gameEndScreenDelay < 0) {
                         for (int j = 0; j < playerCount; ++j) {
@@ -144,7 +144,7 @@ namespace Murderous_Market {
                 }
             }
 
-            if (timeLeft == 0) {
+            if (timeLeft == 0 && numberPlagued != playerCount && numberHealthy != unitCount) {
                 blackPlagueWins = 1;
                 if (gameEndScreenDelay < 0) {
                     gameEndScreenDelay = gameEndDelay;
@@ -342,7 +342,7 @@ namespace Murderous_Market {
                 if (playerCount == 1) {
                     if (modeButtons[i].selected) {
                         spriteBatch.Draw(gameDescriptionsOnePlayer[i], new Rectangle((int)modeButtons[0].location.X + 260, (int)modeButtons[0].location.Y + 5 - 5 * i,
-                            (int)(gameDescriptions[i].Width + (adjustOverscan * 1.5)), (gameDescriptionsOnePlayer[i].Height + adjustOverscan / 2)), Color.White);
+                            (int)(gameDescriptionsOnePlayer[i].Width + (adjustOverscan * 1.5)), (gameDescriptionsOnePlayer[i].Height + adjustOverscan / 2)), Color.White);
                     }
 
                 }

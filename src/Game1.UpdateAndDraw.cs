@@ -108,7 +108,7 @@ namespace Murderous_Market
 
                     for (int i = 0; i < 4; i++)
                     {
-                        if (backKeyPress[i] && backKeySelected[i])
+                        if (backKeyPress[i] && !backKeySelected[i])
                         {
                             gameSounds.PlayCue("buttonEnter");
                             visableButtons = TitleButtonState.firstButtons;
@@ -137,7 +137,7 @@ namespace Murderous_Market
 
                     for (int i = 0; i < 4; i++)
                     {
-                        if (backKeyPress[i] && backKeySelected[i])
+                        if (backKeyPress[i] && !backKeySelected[i])
                         {
                             gameSounds.PlayCue("buttonEnter");
                             visableButtons = TitleButtonState.customizeSet;
@@ -355,7 +355,6 @@ namespace Murderous_Market
                         updatePauseButtons(aPress[0]);
                     }
 
-                    playersLiving = playerCount;
                     break;
 
                 ////////////////////////////////////////////////////////////////////////////////////////////

@@ -138,6 +138,12 @@ public class Game1RuleTests
         endAfterTheDelay("blackPlagueDayEnd");
         Assert.Equal(1, Play.get<int>(game, "blackPlagueWins"));
         Assert.Equal(0, p[0].score);
+
+        p = people(6, 2, 2);
+        p[0].infected = p[1].infected = true;
+        Play.set(game, "timeLeft", 0); //all players sick as the clock runs out: one end, the bearers'
+        endAfterTheDelay("blackPlagueDayEnd");
+        Assert.Equal(2, Play.get<int>(game, "blackPlagueWins"));
     }
 
     [Fact]
@@ -173,6 +179,9 @@ public class Game1RuleTests
         p[3].dead = true;
         Play.set(game, "breakInf", 0);
         Assert.Equal(1, (int)Play.call(game, "deadPlayer", 1, 0)); //after 200 tries: the talker's neighbour
+        p[3].dead = false;
+        for (int i = 0; i < 400; i++) //the tries are counted for each choice, not over many
+            Assert.Equal(3, (int)Play.call(game, "deadPlayer", i % 4, 0));
     }
 
     [Fact]

@@ -30,7 +30,7 @@ public class GameModeTests
         int start = Play.at(steps);
         bool talking = false;
         string message = "";
-        int score = 0, npcDead = 0;
+        int score = 0, npcDead = 0, living = 0;
         bool victimDead = false;
         string script = Play.steps(steps) + (start + 22) + " press 1 A\n" + (start + 200) + " end";
         ShopKeeper keeper = null;
@@ -54,12 +54,14 @@ public class GameModeTests
                 victimDead = p[1].dead;
                 score = p[0].score;
                 npcDead = p.Skip(2).Count(n => n.dead);
+                living = Play.get<int>(g, "playersLiving"); //as Draw sees it
             }
         });
         Assert.True(talking);
         Assert.NotEqual("", message);
         Assert.True(victimDead);
         Assert.Equal(15 - 2 * npcDead, score);
+        Assert.Equal(1, living);
         Assert.Equal("score", Play.text(game, "state"));
     }
 

@@ -25,8 +25,9 @@ public class MenuTests
     [Fact]
     public void creditsThenBackToTheTitle()
     {
+        // B held since before the credits opened does not leave them; a fresh B does
         string creditsAt50 = null;
-        Game1 game = Play.run(1, "20 press 1 DPadDown 2\n40 press 1 DPadDown 2\n50 press 1 A\n70 press 1 B\n90 end", (g, f) =>
+        Game1 game = Play.run(1, "20 press 1 DPadDown 2\n40 press 1 DPadDown 2\n45 press 1 B 20\n50 press 1 A\n70 press 1 B\n90 end", (g, f) =>
         {
             if (f == 60) creditsAt50 = Play.text(g, "state");
         });
