@@ -122,6 +122,7 @@ public class PartRuleTests
         Assert.Equal(-1, guard.holdingWho);
         guard.isAgressive = true;
         guard.guardHolding(all, 2);
+        Assert.True(player.held); //caught again, then the guard dies
         guard.dead = true;
         guard.guardHolding(all, 2);
         Assert.False(player.held);
